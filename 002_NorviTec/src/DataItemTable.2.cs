@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace NorviTec {
+  /// <summary>
+  /// Rows of a table field.
+  /// </summary>
+  public class DataItemTable {
+    public List<DataItemTableRow> Rows { get; set; }
+  }
+}

@@ -1,0 +1,31 @@
+using System.Security.Cryptography;
+using NorviTec.Lib;
+using NorviTec.Cls.Test;
+using NorviTec.Cls;
+using NorviTec.Cls.Geom;
+using NorviTec.Cls.App;
+
+using DotNetSkin.SkinControls;
+using DotNetSkin;
+
+namespace NorviTec.Lib.Forestry {
+    class syrerel_enums
+    {
+        /// <summary>
+        /// Returns the message catalogue as text: a header line "Kod;Message", then one line per
+        /// code in the form code;message. Code 0 has an empty message. Codes 1–3 differ only in the
+        /// cited paragraph, and codes 4–5 state a 500 ks/ha ceiling.
+        /// </summary>
+        public static string ValidacniZpravy()
+        {
+            return @"Kod;Message
+0;
+1;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je nižší než předepsaný minimální počet (př. 6 vyhl. č. 139/2004 Sb.) nebo vyšší než 1,3násobek předepsaného minimálního počtu (§ 7 odst. 4 NV č. 30/2014 Sb.)!
+2;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je nižší než předepsaný minimální počet (př. 6 vyhl. č. 139/2004 Sb.) nebo vyšší než 1,3násobek předepsaného minimálního počtu (§ 26 odst. 6 NV č. 30/2014 Sb.)!
+3;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je nižší než předepsaný minimální počet (př. 6 vyhl. č. 139/2004 Sb.) nebo vyšší než 1,3násobek předepsaného minimálního počtu (§ 25 odst. 3 NV č. 30/2014 Sb.)!
+4;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je vyšší než 500 ks/ha (§ 26 odst. 7 NV č. 30/2014 Sb.)!
+5;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je vyšší než 500 ks/ha (§ 8 odst. 6 NV č. 30/2014 Sb.)!
+6;Neplatná kombinace SLT, dřevina a předmět příspevku.";
+        }
+     }
+}
