@@ -122,7 +122,8 @@ namespace NorviTec {
     /// Bit flags; values are powers of two so options combine with '|' and are tested with HasFlag.
     /// </summary>
     [Flags]
-    public enum CSVOption {
+    public enum CSVOption : long {
+      None = 0,
       AllowInvalid = 1,
       WithPDF = 2,
       MultiLine = 4,
@@ -132,6 +133,47 @@ namespace NorviTec {
       ToFolderWithGeneratedFilename = 64,
       DisableResaveForCustomExtension = 128,
       DisableResubmitForCustomExtension = 256,
+      CIDColumn = 1L << 9,
+      CRecordPrefix = 1L << 10,
+      CheckRuleValidation = 1L << 11,
+      ColumnHeaderDisplay = 1L << 12,
+      Compress = 1L << 13,
+      Encrypt = 1L << 14,
+      Export = 1L << 15,
+      FormID = 1L << 16,
+      GridColumnName = 1L << 17,
+      Hash = 1L << 18,
+      HeaderLine = 1L << 19,
+      IS_FILLED = 1L << 20,
+      IczColumn = 1L << 21,
+      IczColumn_First = 1L << 22,
+      Import = 1L << 23,
+      ImportLocalGlobalArchive = 1L << 24,
+      IncludeDatamodel = 1L << 25,
+      IncludeSHA384 = 1L << 26,
+      IncludeTimestamp = 1L << 27,
+      InvalidateModel = 1L << 28,
+      InvalidatePDF = 1L << 29,
+      LataFileAndAttachments = 1L << 30,
+      MarkInactive = 1L << 31,
+      NoTitle = 1L << 32,
+      NormalizeDateTime = 1L << 33,
+      ONLY_SYREREL = 1L << 34,
+      PrefixWarning = 1L << 35,
+      PreventDelete = 1L << 36,
+      PreventEditOtherLine = 1L << 37,
+      PreventNew = 1L << 38,
+      PreventNotify = 1L << 39,
+      Preview = 1L << 40,
+      RemoveNewLines = 1L << 41,
+      Save = 1L << 42,
+      SaveJsonId = 1L << 43,
+      SaveKeyValueOnly = 1L << 44,
+      SwapXY = 1L << 45,
+      SyreRel001 = 1L << 46,
+      SyreRel001_CC = 1L << 47,
+      UseDataFormItemNames = 1L << 48,
+      Validate = 1L << 49,
     }
     [Flags]
     public enum PDFOption {
@@ -141,6 +183,17 @@ namespace NorviTec {
     public enum FormOption {
       ListIgnoreCaseDefaultTrue = 1,
       ValidationMessageFormatItem = 2,
+      DataTablePanelDisplayErrors = 4,
+      Free = 8,
+      IS_PRINT = 16,
+      MultipagePdf = 32,
+      PageClosedInPdf = 64,
+      PreventCopyMerge = 128,
+      QuickResizePanel = 256,
+      Split = 512,
+      SyreRel001 = 1024,
+      ValidateBeforeClose = 2048,
+      filler = 4096,
     }
 
     public static DataForm DataFormFromType(Type type) {
@@ -159,11 +212,11 @@ namespace NorviTec {
     public static DataForm DataFormFromFile(string filePath, string fileName) {
       // checks
       if (fileName != null && fileName.Contains('|')) {
-        throw new ApplicationException(string.Format(NorviTec.Resources.R.GetString(NorviTec.Resources.R.C.Err_TemplateNotFound), fileName));
+        throw new ApplicationException(string.Format(NorviTec.Resources.ResourceText.GetString(NorviTec.Resources.ResourceText.ResourceKey.Err_TemplateNotFound), fileName, filePath));
       }
       string filename = Path.Combine(filePath, fileName);
       if (!File.Exists(filename)) {
-        throw new ApplicationException(string.Format(NorviTec.Resources.R.GetString(NorviTec.Resources.R.C.Err_TemplateNotFound), filename));
+        throw new ApplicationException(string.Format(NorviTec.Resources.ResourceText.GetString(NorviTec.Resources.ResourceText.ResourceKey.Err_TemplateNotFound), fileName, filePath));
       }
 
       var df = new DataForm() {

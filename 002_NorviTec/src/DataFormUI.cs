@@ -7,6 +7,8 @@ using NorviTec.Cls;
 using System.Xml;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using PdfSharp.Fonts;
+using PdfSharp.Snippets.Font;
 using System.Data;
 using System.Text;
 using log4net;
@@ -1102,6 +1104,8 @@ namespace NorviTec
 
         public PdfDocument GetPdf()
         {
+            if (GlobalFontSettings.FontResolver == null)
+                GlobalFontSettings.FontResolver = new FailsafeFontResolver();
             PdfDocument doc = new PdfDocument();
             doc.Info.CreationDate = DateTime.Now;
             doc.Info.Title = "AC Form filler";
@@ -1202,7 +1206,7 @@ namespace NorviTec
                             }
                             else
                             {
-                                grc.DrawImage(img, new RectangleF(0, 0, Mm(pageW), Mm(pageH)));
+                                grc.DrawImage(img, 0, 0, Mm(pageW), Mm(pageH));
                             }
                         }
                         else
@@ -1272,7 +1276,7 @@ namespace NorviTec
                                                     // loop stops when text is empty or when the
                                                     // accumulated height would exceed the field.
                                                     string str = TokenStr.GetLine(grc, font, ref text, textArea.Width, sizeWidth.Width);
-                                                    grc.DrawString(str, font, blackBrush, pi);
+                                                    grc.DrawString(str, font, blackBrush, new XPoint(pi.X, pi.Y));
 
                                                     if (String.IsNullOrWhiteSpace(text))
                                                         break;
@@ -1291,7 +1295,7 @@ namespace NorviTec
                                                     pi.X = Convert.ToSingle(pi.X + textArea.Width - size.Width);
                                                 }
 
-                                                grc.DrawString(text, font, blackBrush, pi);
+                                                grc.DrawString(text, font, blackBrush, new XPoint(pi.X, pi.Y));
                                             }
                                         }
                                     }
@@ -1301,8 +1305,8 @@ namespace NorviTec
                                         if (cb.Checked == true)
                                         {
                                             RectangleF r = new RectangleF(Pt(mult, loc), Sz(mult, kv.Key.Size));
-                                            grc.DrawLine(pen, new PointF(r.Left, r.Top), new PointF(r.Right, r.Bottom));
-                                            grc.DrawLine(pen, new PointF(r.Left, r.Bottom), new PointF(r.Right, r.Top));
+                                            grc.DrawLine(pen, r.Left, r.Top, r.Right, r.Bottom);
+                                            grc.DrawLine(pen, r.Left, r.Bottom, r.Right, r.Top);
                                         }
                                     }
                                     else if (c is SignPanel)
@@ -1310,7 +1314,7 @@ namespace NorviTec
                                         SignPanel sp = (SignPanel)c;
                                         if (sp.SignImage != null)
                                         {
-                                            grc.DrawImage(sp.SignImage, new RectangleF(Pt(mult, loc), Sz(mult, kv.Key.Size)));
+                                            grc.DrawImage(sp.SignImage, Xr(new RectangleF(Pt(mult, loc), Sz(mult, kv.Key.Size))));
                                         }
 
                                     }
@@ -1346,7 +1350,7 @@ namespace NorviTec
                                                     do
                                                     {
                                                         string str = TokenStr.GetLine(grc, font, ref text, textArea.Width, sizeWidth.Width);
-                                                        grc.DrawString(str, font, blackBrush, pi);
+                                                        grc.DrawString(str, font, blackBrush, new XPoint(pi.X, pi.Y));
                                                         
                                                         if (String.IsNullOrWhiteSpace(text))
                                                             break;
@@ -1375,7 +1379,7 @@ namespace NorviTec
                                                     {
                                                         pi.X = pi.X + Mm(1);
                                                     }
-                                                    grc.DrawString(text, font, blackBrush, pi);
+                                                    grc.DrawString(text, font, blackBrush, new XPoint(pi.X, pi.Y));
                                                 }
 
                                                 float padding = Mm((2 * kv.Key.Table.RowPadding));
@@ -1398,7 +1402,7 @@ namespace NorviTec
                                                 szy.Width = cl.Size.Width;
                                                 RectangleF r2 = new RectangleF(Pt(mult, locy), Sz(mult, szy));
 
-                                                grc.DrawRectangle(pen, r2);
+                                                grc.DrawRectangle(pen, Xr(r2));
                                                 locy.X = locy.X + cl.Size.Width;
                                             }
 
@@ -1494,7 +1498,7 @@ namespace NorviTec
         private XFont GetXFont(string familyName, double emSize)
         {
             XPdfFontOptions opts = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always);
-            XFontStyle style = XFontStyle.Regular;
+            XFontStyleEx style = XFontStyleEx.Regular;
             return new XFont(familyName, emSize, style, opts);
         }
 
@@ -1507,7 +1511,7 @@ namespace NorviTec
                 // The source rectangle is scaled by mult like the destination, so the same region
                 // of the background image is cropped and copied into place.
                 RectangleF recSrc = new RectangleF(Pt(mult, sec.Location), Sz(mult, sec.Size));
-                gr.DrawImage(img, recDraw, recSrc, XGraphicsUnit.Point);
+                gr.DrawImage(img, Xr(recDraw), Xr(recSrc), XGraphicsUnit.Point);
             }
             else
             {
@@ -1515,7 +1519,7 @@ namespace NorviTec
                 {
                     if (imgSec != null)
                     {
-                        gr.DrawImage(imgSec, recDraw);
+                        gr.DrawImage(imgSec, Xr(recDraw));
                         imgSec.Dispose();
                     }
                     else
@@ -1524,6 +1528,11 @@ namespace NorviTec
             }
         }
         
+        private static XRect Xr(RectangleF r)
+        {
+            return new XRect(r.X, r.Y, r.Width, r.Height);
+        }
+
         private SizeF Sz(PointF mult, Size size)
         {
             return new SizeF(Convert.ToSingle(mult.X * size.Width), Convert.ToSingle(mult.Y * size.Height));

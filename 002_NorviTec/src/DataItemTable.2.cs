@@ -4,7 +4,7 @@ namespace NorviTec {
   /// <summary>
   /// Rows of a table field.
   /// </summary>
-  public class DataItemTable {
+  public partial class DataItemTable {
     public List<DataItemTableRow> Rows { get; set; }
   }
 }

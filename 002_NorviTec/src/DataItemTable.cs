@@ -5,7 +5,7 @@ namespace NorviTec
   /// <summary>
   /// Column layout and display settings for one table section; columns are DataItem definitions.
   /// </summary>
-  public class DataItemTable
+  public partial class DataItemTable
   {
     public List<DataItem> Columns { get; private set; }
     public bool RowHeadersVisible { get; set; }

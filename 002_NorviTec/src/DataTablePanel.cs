@@ -7,6 +7,8 @@ using System.Text;
 using System.Windows.Forms;
 
 using NorviTec.Cls;
+using NorviTec.Resources;
+using static NorviTec.Resources.ResourceText;
 
 namespace NorviTec
 {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using NorviTec.Lib.Resources;
 using NorviTec.Resources;
+using static NorviTec.Resources.ResourceText;
 
 namespace NorviTec {
   /// <summary>
@@ -16,11 +17,11 @@ namespace NorviTec {
     }
 
     public static void Err(string message) {
-      MessageBox.Show(message, R.GetString(R.C.Title_Chyba), MessageBoxButtons.OK, MessageBoxIcon.Error);
+      MessageBox.Show(message, ResourceText.GetString(ResourceKey.Title_Chyba), MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     public static DialogResult YesNo(string message) {
-      return MessageBox.Show(message, R.GetString(R.C.Title_Potvrzeni), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+      return MessageBox.Show(message, ResourceText.GetString(ResourceKey.Title_Potvrzeni), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
     }
   }
 }

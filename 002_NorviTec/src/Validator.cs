@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using NorviTec.Resources;
+using static NorviTec.Resources.ResourceText;
 using System.Text.RegularExpressions;
 
 namespace NorviTec
@@ -41,7 +42,7 @@ namespace NorviTec
         /// Reads a control's value as a string. Check boxes give "1"/"0", and table panels give the
         /// current row's cell for CurrentDataItem, so that row and item must be set first.
         /// </summary>
-        public static string GetValue(DataItem item, Control c, bool trim)
+        public static string GetValue(DataItem item, Control c, bool trim = false)
         {
 
             string result = "";
@@ -159,7 +160,7 @@ namespace NorviTec
                         validationString,
                         false))
                     {
-                        string invalid = R.GetString(R.C.Fld_Invalid);
+                        string invalid = ResourceText.GetString(ResourceKey.Fld_Invalid);
                         string desc = string.IsNullOrWhiteSpace(itm.FriendlyName) ? itm.Name : itm.FriendlyName;
 
                         DataTablePanel dint = null;
@@ -196,7 +197,7 @@ namespace NorviTec
                         // the soft suffix is added to it.
                         string msgerr_gui = msgerr;
 
-                        if (ondomain > 0) msgerr += string.Format(" {0}: {1}", R.GetString(R.C.Lbl_PageNum), ondomain);
+                        if (ondomain > 0) msgerr += string.Format(" {0}: {1}", ResourceText.GetString(ResourceKey.Lbl_PageNum), ondomain);
 
                         int rowndx = -1;
                         if (CurrentRow != null && dint != null)
@@ -205,7 +206,7 @@ namespace NorviTec
                             if (rowndx >= 0)
                             {
                                 // The row number in the message is 1-based.
-                                msgerr += string.Format(" {0}: {1}", R.GetString(R.C.Lbl_RowNum), rowndx + 1);
+                                msgerr += string.Format(" {0}: {1}", ResourceText.GetString(ResourceKey.Lbl_RowNum), rowndx + 1);
 
                                 CurrentRow.SetColumnError(itm.Name, msgerr_gui + errorSuffix);
                             }

@@ -22,10 +22,10 @@ namespace NorviTec.Cls.Test
             // held as a string.
             result.Items.Add(new DataItem { Name = "zena", FriendlyName = "", CheckGroup = "pohlavie", Location = new Point(746, 412), ControlType = "System.Windows.Forms.CheckBox", Size = new Size(18, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "", Hint = "", PageID = 1, });
             result.Items.Add(new DataItem { Name = "muz", FriendlyName = "", CheckGroup = "pohlavie", Location = new Point(806, 412), ControlType = "System.Windows.Forms.CheckBox", Size = new Size(18, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "", Hint = "", PageID = 1 });
-            // "IsNotNullTrim()" is a validation expression held as text. Its empty counterpart is
+            // "nnt(this)" is a validation expression held as text. Its empty counterpart is
             // left blank on the other items.
-            result.Items.Add(new DataItem { Name = "prizvisko", FriendlyName = "Priezvisko", Location = new Point(171, 442), ControlType = "System.Windows.Forms.TextBox", Size = new Size(367, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "IsNotNullTrim()", Hint = "Zadajte priezvisko", PageID = 1 });
-            result.Items.Add(new DataItem { Name = "meno", FriendlyName = "Meno", Location = new Point(594, 442), ControlType = "System.Windows.Forms.TextBox", Size = new Size(235, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "IsNotNullTrim()", Hint = "Zadajte meno", PageID = 1 });
+            result.Items.Add(new DataItem { Name = "prizvisko", FriendlyName = "Priezvisko", Location = new Point(171, 442), ControlType = "System.Windows.Forms.TextBox", Size = new Size(367, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "nnt(this)", Hint = "Zadajte priezvisko", PageID = 1 });
+            result.Items.Add(new DataItem { Name = "meno", FriendlyName = "Meno", Location = new Point(594, 442), ControlType = "System.Windows.Forms.TextBox", Size = new Size(235, 18), FontName = "Arial", FontSize = 10, BackColor = "Yellow", Validation = "nnt(this)", Hint = "Zadajte meno", PageID = 1 });
 
             // The control type is given as a string, so renaming the referenced type does not
             // update this value.
