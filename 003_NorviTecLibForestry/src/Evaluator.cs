@@ -2,14 +2,9 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using NorviTec.Lib;
 using NorviTec.Cls.Test;
 using NorviTec.Cls;
-using NorviTec.Cls.Geom;
-using NorviTec.Cls.App;
 
-using DotNetSkin.SkinControls;
-using DotNetSkin;
 
 namespace NorviTec.Lib.Forestry
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using DotNetSkin.SkinControls;
 
 using NorviTec.Cls.Test;
 
@@ -610,7 +609,7 @@ namespace NorviTec.Lib.Forestry
 			DataPagePdf pdf = new DataPagePdf();
 			pdf.Sections.Add(new DataPagePdfSection() {
 				Name = "p3_header", 
-				SectionType = DataPagePdfSection.DataPagePdfSectionType.Header,
+				SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader,
 				Location = new Point(0, 0), Size = new Size(3507, 2480),  // A4 @ 300 dpi, landscape
 				ImageName = "F20181101/3-a-ph.png"
 			});
@@ -622,7 +621,7 @@ namespace NorviTec.Lib.Forestry
 			// 1843 and is 636 pixels high. Items with SectionName "p3_footer" are placed in it.
 			pdf.Sections.Add(new DataPagePdfSection() {
 				Name = "p3_footer", 
-				SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer,
+				SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,
 				Location = new Point(0, 2480 - 637), Size = new Size(3507, 636),  // A4 @ 300 dpi, landscape
 				ImageName = "F20181101/3-a-footer.png"
 			});

@@ -27,9 +27,9 @@ namespace NorviTec.Lib.Forestry
                 case "povolenaKombinace":
                     processed = true;
 
-                    SLT = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_SLT)", string.Empty);
-                    D = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_drevina)", string.Empty);
-                    FP = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_identifikaceFP)", string.Empty);
+                    SLT = NorviTec.Validator.Evaluate(source, "f(p3_SLT)", string.Empty);
+                    D = NorviTec.Validator.Evaluate(source, "f(p3_drevina)", string.Empty);
+                    FP = NorviTec.Validator.Evaluate(source, "f(p3_identifikaceFP)", string.Empty);
                     // The key joins site type, species and identification with the dots removed,
                     // and must match a key in MinPocty exactly.
                     key = SLT + D + FP.Replace(".", string.Empty);
@@ -66,12 +66,12 @@ namespace NorviTec.Lib.Forestry
                 case "p3_pocetTJ_sekundarni": // umělá obnova sazenice
                     processed = true;
 
-                    string pocetTJ = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_pocetTJ_primarni)", string.Empty);
-                    string pocetTJ_sec = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_pocetTJ_sekundarni)", string.Empty);
+                    string pocetTJ = NorviTec.Validator.Evaluate(source, "f(p3_pocetTJ_primarni)", string.Empty);
+                    string pocetTJ_sec = NorviTec.Validator.Evaluate(source, "f(p3_pocetTJ_sekundarni)", string.Empty);
 
-                    SLT = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_SLT)", string.Empty);
-                    D = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_drevina)", string.Empty);
-                    FP = NorviTec.Cls.Test.Validator.Evaluate(source, "f(p3_identifikaceFP)", string.Empty);
+                    SLT = NorviTec.Validator.Evaluate(source, "f(p3_SLT)", string.Empty);
+                    D = NorviTec.Validator.Evaluate(source, "f(p3_drevina)", string.Empty);
+                    FP = NorviTec.Validator.Evaluate(source, "f(p3_identifikaceFP)", string.Empty);
 
                     // An empty secondary count is not checked.
                     if (string.IsNullOrWhiteSpace(pocetTJ_sec))

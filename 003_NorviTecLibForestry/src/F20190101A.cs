@@ -307,10 +307,10 @@ namespace NorviTec.Lib.Forestry
 			// starting at y 1843; footer items above use SectionName p3_footer so they print once
 			// in that band.
 			DataPagePdf pagePdf = new DataPagePdf();
-			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Fixed,
+			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader,
 				Location = new  Point(0, 0), Size = new Size(3507, 2480), ImageName = "F20190101/3-a-ph.png" });
-			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Multiple});
-			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer,
+			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data});
+			pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,
 				 Location = new  Point(0, 1843), Size = new Size(3507, 636), ImageName = "F20190101/3-a-footer.png"});
 			df.Pages.Add(new DataPage() { PageID = 3, ImageName = "F20190101/3-a.png", Landscape = true, PageType = "p3", AllowNew = true, PdfPage = pagePdf});
 		}

@@ -1,7 +1,6 @@
 using System.Drawing;
 using NorviTec.Cls.Test;
 
-using Kontrola;
 
 namespace NorviTec.Lib.Forestry
 {
@@ -1364,7 +1363,7 @@ namespace NorviTec.Lib.Forestry
             d3.Sections.Add(new DataPagePdfSection()
             {
                 Name = "p3_header",
-                SectionType = DataPagePdfSection.DataPagePdfSectionType.Head,
+                SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader,
                 Location = new Point(0, 0),
                 Size = new Size(3507, 2480),
                 ImageName = "F20190101/3-b-ph.png",
@@ -1373,7 +1372,7 @@ namespace NorviTec.Lib.Forestry
             d3.Sections.Add(new DataPagePdfSection()
             {
                 Name = "p3_data",
-                SectionType = DataPagePdfSection.DataPagePdfSectionType.Table,
+                SectionType = DataPagePdfSection.DataPagePdfSectionType.Data,
             });
 
 
@@ -1382,7 +1381,7 @@ namespace NorviTec.Lib.Forestry
             d3.Sections.Add(new DataPagePdfSection()
             {
                 Name = "p3_footer",
-                SectionType = DataPagePdfSection.DataPagePdfSectionType.Foot,
+                SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,
                 Location = new Point(0, 1843),
                 Size = new Size(3507, 636),
                 ImageName = "F20190101/3-b-footer.png",

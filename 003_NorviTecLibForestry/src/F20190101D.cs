@@ -1228,7 +1228,7 @@ namespace NorviTec.Lib.Forestry
             pageFooter.Sections.Add(new DataPagePdfSection
             {
                 Name = "p3_header",
-                SectionType = DataPagePdfSection.DataPagePdfSectionType.Header,
+                SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader,
                 Location = new Point(0, 0),
                 Size = new Size(3507, 2480),
                 ImageName = "F20190101/3-d-ph.png"
@@ -1244,7 +1244,7 @@ namespace NorviTec.Lib.Forestry
             pageFooter.Sections.Add(new DataPagePdfSection
             {
                 Name = "p3_footer",
-                SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer,
+                SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,
                 Location = new Point(0, 1843),
                 Size = new Size(3507, 636),
                 ImageName = "F20190101/3-d-footer.png"

@@ -9,9 +9,9 @@ namespace NorviTec.Lib.Forestry
 {
     public class F20190101Evaluator : NorviTec.Cls.Test.ITestEval
     {
-        private NorviTec.Cls.Test.DataForm ownerForm;
+        private NorviTec.DataForm ownerForm;
 
-        public F20190101Evaluator(NorviTec.Cls.Test.DataForm ownerForm)
+        public F20190101Evaluator(NorviTec.DataForm ownerForm)
         {
             this.ownerForm = ownerForm;
         }

@@ -19,7 +19,7 @@ namespace NorviTec.Lib.Forestry
 			dataForm.HidePDF		= true;
 			// The data file keeps only key and value pairs, with dates normalized and line breaks
 			// removed, and is saved under the custom extension below.
-			dataForm.CSVOptions		= DataForm.CSVOption.MarkInactive | DataForm.CSVOption.NormalizeDateTime | DataForm.CSVOption.PrefixWarning | DataForm.CSVOption.RemoveNewLines | DataForm.CSVOption.SaveKeyValueOnly | DataForm.CSVOption.CustomExtension;
+			dataForm.CSVOptions		= DataForm.CSVOption.MarkInactive | DataForm.CSVOption.NormalizeDateTime | DataForm.CSVOption.PrefixWarning | DataForm.CSVOption.RemoveNewLines | DataForm.CSVOption.SaveKeyValueOnly | DataForm.CSVOption.UseCustomExtension;
 			dataForm.CSVCustomExtension		=  ".syrerel";
 			dataForm.CSVCustomExtensionName	= "Podání SYREREL";
 			dataForm.CSVPrefixWarning		= "";
@@ -221,9 +221,9 @@ namespace NorviTec.Lib.Forestry
                 Landscape = true, PageType = "p3", AllowNew = true,
 				PdfPage = new DataPagePdf() { Sections =
 				{
-				    new DataPagePdfSection() { Name = "p1header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Fixed, Location = new Point(0,0), Size = new Size(3507,2480), ImageName = "syrerel-zpfp-A-ool-1-ph-p3.png"},
-				    new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Multi },
-				    new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.End,  Location = new Point(0,1694), Size = new Size(3507,784), ImageName = "syrerel-zpfp-A-ool-1-pf-p3.png"},
+				    new DataPagePdfSection() { Name = "p1header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new Point(0,0), Size = new Size(3507,2480), ImageName = "syrerel-zpfp-A-ool-1-ph-p3.png"},
+				    new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data },
+				    new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,  Location = new Point(0,1694), Size = new Size(3507,784), ImageName = "syrerel-zpfp-A-ool-1-pf-p3.png"},
 				}}
             } );
         }

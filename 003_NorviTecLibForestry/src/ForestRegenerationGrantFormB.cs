@@ -267,12 +267,12 @@ namespace NorviTec.Lib.Forestry {
          DataPagePdf dpdf = new DataPagePdf();
          // The header image covers the whole landscape page, 3507 wide by 2480 high, and is drawn
          // over the data.
-         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1header", SectionType=DataPagePdfSection.DataPagePdfSectionType.OverImage, Location = new System.Drawing.Point( 0, 0 ), Size = new System.Drawing.Size( 3507, 2480 ), ImageName = "syrerel-zpfp-B-ozvlp-1-ph-p3.png" } );
+         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1header", SectionType=DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new System.Drawing.Point( 0, 0 ), Size = new System.Drawing.Size( 3507, 2480 ), ImageName = "syrerel-zpfp-B-ozvlp-1-ph-p3.png" } );
          // Table rows fill this section and repeat across as many pages as they need.
-         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.RecurringData } );
+         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data } );
          // The footer band runs from y = 1694 to 2478 and is drawn under its image. Every item
          // tagged SectionName = "p1sum" must have its Y inside this band.
-         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.UnderImage, Location = new System.Drawing.Point( 0, 1694 ), Size = new System.Drawing.Size( 3507, 784 ), ImageName = "syrerel-zpfp-B-ozvlp-1-pf-p3.png" } );
+         dpdf.Sections.Add( new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new System.Drawing.Point( 0, 1694 ), Size = new System.Drawing.Size( 3507, 784 ), ImageName = "syrerel-zpfp-B-ozvlp-1-pf-p3.png" } );
          // Only page 3 is landscape, uses the sectioned PDF layout, and allows new pages.
          df.Pages.Add( new DataPage() { PageID = 3, ImageName = "syrerel-zpfp-B-ozvlp-1-p3.png", Landscape = true, PageType = "p3", AllowNew = true, PdfPage = dpdf } );
       }

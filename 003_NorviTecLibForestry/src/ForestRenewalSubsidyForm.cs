@@ -1,6 +1,5 @@
 using NorviTec;
 using NorviTec.Cls.Test;
-using DotNetSkin.SkinControls;
 
 namespace NorviTec.Lib.Forestry {
     public class ForestRenewalSubsidyForm : ITestInit {
@@ -261,9 +260,9 @@ namespace NorviTec.Lib.Forestry {
             // The header covers the whole landscape sheet, 3507 × 2480, which is A4 at 300 dpi.
             // The table data flows in the dynamic-height section, and the footer occupies the band
             // from y=1843 down to the bottom edge (1843 + 636 = 2479).
-            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Header, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(3507, 2480), ImageName = "F20181101/3-b-ph.png" });
-            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataDynamicHeight });
-            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer, Location = new System.Drawing.Point(0, 1843), Size = new System.Drawing.Size(3507, 636), ImageName = "F20181101/3-b-footer.png" });
+            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new System.Drawing.Point(0, 0), Size = new System.Drawing.Size(3507, 2480), ImageName = "F20181101/3-b-ph.png" });
+            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data });
+            pdf_3.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new System.Drawing.Point(0, 1843), Size = new System.Drawing.Size(3507, 636), ImageName = "F20181101/3-b-footer.png" });
             
             // AllowNew lets the user add further attachment pages. Items with PageID 3 appear on
             // each of them, and items with SectionName p3_footer are placed in that section.

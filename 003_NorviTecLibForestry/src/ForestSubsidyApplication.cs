@@ -190,9 +190,9 @@ namespace NorviTec.Lib.Forestry
 
             //Rozdělení strany 3 na 3 sekce
             DataPagePdf p3 = new DataPagePdf();
-            p3.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Header, Location = new Point(0, 0), Size = new Size(3507, 2480), ImageName = "F20181101/3-i-ph.png" });
+            p3.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new Point(0, 0), Size = new Size(3507, 2480), ImageName = "F20181101/3-i-ph.png" });
             p3.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data });
-            p3.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer, Location = new Point(0, 1843), Size = new Size(3507, 636), ImageName = "F20181101/3-i-footer.png" });
+            p3.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new Point(0, 1843), Size = new Size(3507, 636), ImageName = "F20181101/3-i-footer.png" });
             // Page 3 can be repeated (AllowNew). Its PDF output is split into a header, a data
             // section holding the item table, and a footer; the footer starts at y 1843, which is
             // why the footer fields on lines 106 to 111 sit below that and carry SectionName

@@ -208,9 +208,9 @@ namespace       NorviTec.Lib.Forestry {
             // The PDF layout of page 3 splits into a header image covering the full 3507x2480
             // sheet, a data area for the table, and a footer strip from y 1843 of height 636.
             // Items marked with SectionName "p3_footer" are drawn in that strip.
-            DP003PDF.Sections.Add( new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Header, Location = new System.Drawing.Point( (int)0, (int)0 ), Size = new System.Drawing.Size( (int)3507, (int)2480 ), ImageName = "F20181101/3-d-ph.png" } );
+            DP003PDF.Sections.Add( new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new System.Drawing.Point( (int)0, (int)0 ), Size = new System.Drawing.Size( (int)3507, (int)2480 ), ImageName = "F20181101/3-d-ph.png" } );
             DP003PDF.Sections.Add( new DataPagePdfSection() {  Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data } );
-            DP003PDF.Sections.Add( new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer, Location = new System.Drawing.Point( (int)0, (int)1843 ), Size = new System.Drawing.Size( (int)3507, (int)636 ), ImageName = "F20181101/3-d-footer.png" } );
+            DP003PDF.Sections.Add( new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new System.Drawing.Point( (int)0, (int)1843 ), Size = new System.Drawing.Size( (int)3507, (int)636 ), ImageName = "F20181101/3-d-footer.png" } );
             // AllowNew lets the user add further attachment pages of type p3 when the table does
             // not fit on one page.
             df.Pages.Add( new DataPage() {PageID = 3,  ImageName = "F20181101/3-d.png", Landscape = true, PageType = "p3", AllowNew = true, PdfPage = DP003PDF } );

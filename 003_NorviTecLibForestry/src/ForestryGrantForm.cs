@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System;
+using System.Linq;
 using System.ComponentModel;
 
 using NorviTec.Cls.Test;
@@ -83,13 +84,13 @@ namespace NorviTec.Lib.Forestry {
             DataPagePdf oPagePdf = new DataPagePdf();
             // The Y position 28 + 72 + 14 = 114 places the header image below the page's top
             // margin.
-            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PdfWatermark, Location = new Point(100, 28 + 72 + 14), Size = new Size(1566, 310), ImageName = @"_old_syrerel-zpfp-epst-1-ph-p3.png" });
+            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new Point(100, 28 + 72 + 14), Size = new Size(1566, 310), ImageName = @"_old_syrerel-zpfp-epst-1-ph-p3.png" });
             // This table section has no location of its own. It receives the rows of item "dt",
             // whose Table.SectionName is "p1data".
-            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.PdfTableAllowNewRow });
+            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data });
             // The footer is anchored at the bottom-left corner, so its Location is measured from
             // the bottom rather than the top.
-            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.PdfFooter, Location = new Point(90, 847), LocationType = DataPagePdfSection.DataPagePdfSectionLocationType.BottomLeft, Size = new Size(1569, 230), ImageName = @"_old_syrerel-zpfp-epst-1-ps-p3.png" });
+            oPagePdf.Sections.Add(new DataPagePdfSection() { Name = "p1sum", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new Point(90, 847), LocationType = DataPagePdfSection.DataPagePdfSectionLocationType.Fixed, Size = new Size(1569, 230), ImageName = @"_old_syrerel-zpfp-epst-1-ps-p3.png" });
             // AllowNew lets page 3 repeat. p1_1 shows which page in the section the user is on.
             df.Pages.Add(new DataPage() { PageID = 3, ImageName = "_old_syrerel-zpfp-epst-1-p3.png", Landscape = true, PageType = "p3", AllowNew = true, PdfPage = oPagePdf });
 
@@ -202,7 +203,7 @@ namespace NorviTec.Lib.Forestry {
             });
             // The item is read back by name so that columns can be added to the table instance the
             // form already holds.
-            itemDataTable = df.Items["dt"];
+            itemDataTable = df.Items.First(x => x.Name == "dt");
 
             itemDataTable.Table.Columns.Add(new DataItem() { Name = "dt9", FriendlyName = "Katastrální území", ControlType = "System.Windows.Forms.TextBox", Size = new System.Drawing.Size(201, 32), ValidationSoft = "nnt(this)" });
             itemDataTable.Table.Columns.Add(new DataItem() { Name = "dt10", FriendlyName = "Číslo parcely", ControlType = "System.Windows.Forms.TextBox", Size = new System.Drawing.Size(102, 32), Validation = "nnt(this)" });

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using DotNetSkin.SkinControls;
 
 using NorviTec;
 using NorviTec.Cls.Test;
@@ -65,7 +64,7 @@ namespace NorviTec.Lib.Forestry
 
 			// Saving and importing use the custom ".syrerel" extension, with JSON item ids, in
 			// addition to CSV.
-			df.CSVOptions = DataForm.CSVOption.Save | DataForm.CSVOption.Import | DataForm.CSVOption.SaveJsonId | DataForm.CSVOption.SaveCustomExtension;
+			df.CSVOptions = DataForm.CSVOption.Save | DataForm.CSVOption.Import | DataForm.CSVOption.SaveJsonId | DataForm.CSVOption.UseCustomExtension;
 			df.CSVCustomExtension = ".syrerel";
 			df.CSVCustomExtensionName = "Podání SYREREL";
 			df.EnableCSV = true;
@@ -1515,7 +1514,7 @@ namespace NorviTec.Lib.Forestry
 					new DataPagePdfSection()
 					{
 						Name = "p1header"
-						,SectionType = DataPagePdfSection.DataPagePdfSectionType.Header
+						,SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader
 						,Location = new Point(0, 0)
 						,Size = new Size(3507, 2480)
 						,ImageName = "syrerel-zpfp-D-epst-1-ph-p3.png"
@@ -1523,12 +1522,12 @@ namespace NorviTec.Lib.Forestry
 					new DataPagePdfSection()
 					{
 						Name = "p1data"
-						,SectionType = DataPagePdfSection.DataPagePdfSectionType.Body
+						,SectionType = DataPagePdfSection.DataPagePdfSectionType.Data
 					},
 					new DataPagePdfSection()
 					{
 						Name = "p1sum"
-						,SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer
+						,SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary
 						,Location = new Point(0, 1694) 
 						,Size = new Size(3507, 784)
 						,ImageName = "syrerel-zpfp-D-epst-1-pf-p3.png"

@@ -2,11 +2,8 @@ using System.Drawing;
 using NorviTec;
 using System.Windows.Forms;
 
-using NorviTec.UI;
-using DotNetSkin.SkinControls;
 
 
-using NorviTec.Lib;
 using NorviTec.Cls.Test;
 
 namespace NorviTec.Lib.Forestry
@@ -265,11 +262,11 @@ namespace NorviTec.Lib.Forestry
       df.Pages.Add(new DataPage() { PageID = 2, ImageName = "F20190101/2-i.png" });
 
       DataPagePdf pagePdf = new DataPagePdf();
-      pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.Header, Location = new Point(0, 0), Size = new Size(3507, 2480), ImageName = "F20190101/3-i-ph.png" });
+      pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_header", SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader, Location = new Point(0, 0), Size = new Size(3507, 2480), ImageName = "F20190101/3-i-ph.png" });
       pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_data", SectionType = DataPagePdfSection.DataPagePdfSectionType.Data });
       // The footer starts at y 1843 and is 636 high, reaching 2479 of the 2480-pixel page. The
       // p3_footer fields lie between 1878 and 2314, inside this range.
-      pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.Footer, Location = new Point(0, 1843), Size = new Size(3507, 636), ImageName = "F20190101/3-i-footer.png" });
+      pagePdf.Sections.Add(new DataPagePdfSection() { Name = "p3_footer", SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary, Location = new Point(0, 1843), Size = new Size(3507, 636), ImageName = "F20190101/3-i-footer.png" });
       df.Pages.Add(new DataPage() { PageID = 3, ImageName = "F20190101/3-i.png", Landscape=true, PageType = "p3", AllowNew = true, PdfPage = pagePdf });
     }
 

@@ -1,15 +1,10 @@
 using System.Security.Cryptography;
-using NorviTec.Lib;
 using NorviTec.Cls.Test;
 using NorviTec.Cls;
-using NorviTec.Cls.Geom;
-using NorviTec.Cls.App;
 
-using DotNetSkin.SkinControls;
-using DotNetSkin;
 
 namespace NorviTec.Lib.Forestry {
-    class syrerel_enums
+    partial class syrerel_enums
     {
         /// <summary>
         /// Returns the message catalogue as text: a header line "Kod;Message", then one line per
@@ -26,6 +21,16 @@ namespace NorviTec.Lib.Forestry {
 4;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je vyšší než 500 ks/ha (§ 26 odst. 7 NV č. 30/2014 Sb.)!
 5;Poměr uvedeného počtu (ks) a uvedené výměry (ha) je vyšší než 500 ks/ha (§ 8 odst. 6 NV č. 30/2014 Sb.)!
 6;Neplatná kombinace SLT, dřevina a předmět příspevku.";
+        }
+
+        public static string MinPoctyA()
+        {
+            return "Kod;Min;Max;Zprava";
+        }
+
+        public static string MinPoctyB()
+        {
+            return "Kod;Min;Max;Zprava";
         }
      }
 }

@@ -1,6 +1,4 @@
-using DotNetSkin.SkinControls;
 using System.Windows.Forms;
-using NorviTec.Lib;
 
 namespace NorviTec.Lib.Forestry
 {
