@@ -16,17 +16,20 @@ namespace NorviTec.Tests
     public static class TestEnv
     {
         private static readonly object locker = new object();
+        private static bool linked;
 
         /// <summary>
         /// Utl.DataDir is the Data folder beside the running executable; under dotnet test that is
-        /// the test host, so the build's Data folder is linked there once.
+        /// the test host, so the link there is pointed at this build's Data folder once a run.
         /// </summary>
         public static void EnsureData()
         {
             lock (locker)
             {
                 string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-                if (Directory.Exists(Utl.DataDir) || !Directory.Exists(built)) return;
+                bool isLink = File.Exists(Utl.DataDir) || (Directory.Exists(Utl.DataDir) && new DirectoryInfo(Utl.DataDir).Attributes.HasFlag(FileAttributes.ReparsePoint));
+                if (linked || (Directory.Exists(Utl.DataDir) && !isLink) || !Directory.Exists(built)) return;
+                linked = true;
                 using (var p = Process.Start(new ProcessStartInfo("ln", string.Format("-sfn \"{0}\" \"{1}\"", built, Utl.DataDir)) { UseShellExecute = false }))
                     p.WaitForExit();
             }
