@@ -48,6 +48,7 @@ namespace NorviTec.Tests
                 Picture = new PictureBox();
                 Panel.Controls.Add(Picture);
                 Form.Controls.Add(Panel);
+                Form.Show();
             }
 
             public void Dispose()

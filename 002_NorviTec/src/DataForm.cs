@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 using NorviTec.Cls.Test;
 
 namespace NorviTec {
@@ -102,21 +103,27 @@ namespace NorviTec {
     public string VersionFormName { get; set; }
     public string Model { get; set; }
     public bool HideModel { get; set; }
+    [XmlIgnore]
     public string FilePath { get; private set; }
+    [XmlIgnore]
     public string FileName { get; private set; }
+    [XmlIgnore]
     public string TypeLib { get; private set; }
+    [XmlIgnore]
     public string TypeName { get; private set; }
     public List<DataItem> Items { get; private set; }
     public List<DataPage> Pages { get; private set; }
     public List<DataList> Lists { get; private set; }
     public List<DataProperty> Properties { get; private set; }
     public List<DataFormula> Formulas { get; private set; }
+    [XmlIgnore]
     public List<DataProperty> Runtime { get; private set; } // runtime values - read only
+    [XmlIgnore]
     public ITestEval Evaluator { get; set; }
 
     #region Konstrukce
 
-    private DataForm() { }
+    private DataForm() { Init(); }
 
     /// <summary>
     /// Bit flags; values are powers of two so options combine with '|' and are tested with HasFlag.
@@ -238,8 +245,23 @@ namespace NorviTec {
 
     #endregion
 
+    /// <summary>
+    /// Reads the template file FilePath/FileName (DataForm as XmlSerializer writes it) into this
+    /// form; a file that cannot be read gives the program's load error.
+    /// </summary>
     public bool Load() {
-      return false;
+      string file = Path.Combine(FilePath, FileName);
+      DataForm loaded;
+      try {
+        using (var reader = new StreamReader(file))
+          loaded = (DataForm)new XmlSerializer(typeof(DataForm)).Deserialize(reader);
+      } catch (Exception ex) {
+        Logger.Error("DataForm.Load: " + file, ex);
+        throw new ApplicationException(string.Format(NorviTec.Resources.ResourceText.GetString(NorviTec.Resources.ResourceText.ResourceKey.Err_LoadError), file, (ex.InnerException ?? ex).Message), ex);
+      }
+      foreach (var p in typeof(DataForm).GetProperties().Where(x => x.CanWrite && !x.IsDefined(typeof(XmlIgnoreAttribute), false)))
+        p.SetValue(this, p.GetValue(loaded));
+      return true;
     }
 
     public bool HasStartupOptions {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace NorviTec {
   /// <summary>
@@ -9,8 +10,11 @@ namespace NorviTec {
     public string Name { get; set; }
     public string Table { get; set; }
     public string Formula { get; set; }
+    [XmlIgnore]
     public bool IsStatic { get; private set; }
+    [XmlIgnore]
     public string Value { get; private set; }
+    [XmlIgnore]
     public Dictionary<string, string> Values { get; private set; }
     
     public DataFormula()

@@ -666,6 +666,7 @@ namespace NorviTec
                             // zeros among five inputs, three non-zero values stay and their mean
                             // is returned.
                             double[] polesms = System.Array.ConvertAll(neo_polesms, double.Parse);
+                            Array.Sort(polesms);
 
                             if (poc_nul <= 1)
                             {
@@ -673,7 +674,6 @@ namespace NorviTec
                                 // values are dropped and the middle three are averaged. For 4, 9,
                                 // 2, 7, 5 the sort gives 2, 4, 5, 7, 9, so 4, 5 and 7 remain and
                                 // the result is 16/3.
-                                Array.Sort(polesms);
                                 polesms = polesms.Skip(1).ToArray();
                                 polesms = polesms.Take(polesms.Count() - 1).ToArray();
                             }
