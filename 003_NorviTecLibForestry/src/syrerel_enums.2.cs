@@ -23,14 +23,29 @@ namespace NorviTec.Lib.Forestry {
 6;Neplatná kombinace SLT, dřevina a předmět příspevku.";
         }
 
+        /// <summary>
+        /// Returns the planting density limits for the A measures, keyed by SLT, species and
+        /// identification without dots ("3B" + "BK" + "A.b.1.A." gives "3BBKAb1A"). Min and Max are
+        /// in ks/ha, and Zprava is the ValidacniZpravy code shown when the density lies outside them.
+        /// </summary>
         public static string MinPoctyA()
         {
-            return "Kod;Min;Max;Zprava";
+            return "Kod;Min;Max;Zprava" +
+                "\r\n3BBKAb1A;9000;11700;1" +
+                "\r\n3BSMAb2A;4000;5200;1" +
+                "\r\n3BBKAc3A;0;500;5";
         }
 
+        /// <summary>
+        /// Returns the planting density limits for the B measures, in the same layout as MinPoctyA
+        /// ("3B" + "BK" + "B.b.1.O." gives "3BBKBb1O").
+        /// </summary>
         public static string MinPoctyB()
         {
-            return "Kod;Min;Max;Zprava";
+            return "Kod;Min;Max;Zprava" +
+                "\r\n3BBKBb1O;9000;11700;2" +
+                "\r\n3BSMBb2O;4000;5200;2" +
+                "\r\n3BBKBc3O;0;500;4";
         }
      }
 }
