@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Xunit;
+
+namespace NorviTec.Tests
+{
+    /// <summary>
+    /// The forestry forms open with their data, and their list-driven rules pass and fail on the
+    /// rows the data allows and forbids.
+    /// </summary>
+    public class ForestryTests
+    {
+        private const string Lib = "NorviTecLibForestry.dll|NorviTec.Lib.Forestry.";
+
+        public static IEnumerable<object[]> Templates()
+        {
+            foreach (var type in new[] { "F20181101A", "F20190101A", "F20190101B", "F20190101D", "ForestDamageAidForm",
+                "ForestRegenerationGrantFormB", "ForestRenewalSubsidyForm", "ForestSubsidyApplication", "ForestSubsidyApplicationD",
+                "ForestryGrantForm", "ForestryTechGrantForm", "MzSubsidyForm" })
+                yield return new object[] { Lib + type };
+            yield return new object[] { "NorviTec.Lib.dll|NorviTec.Cls.Test.DorlevioGlobalGarant" };
+        }
+
+        private static string Errors()
+        {
+            return string.Join("\n", Logger.Events.Where(x => x.Lvl == LoggerEvent.Level.Error).Select(x => x.Msg));
+        }
+
+        [Theory]
+        [MemberData(nameof(Templates))]
+        public void FormOpensWithItsListsAndReachesItsLastPage(string template)
+        {
+            Logger.Clear();
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, template);
+                Assert.Equal(1, ui.PageID);
+                Assert.NotNull(host.Picture.Image);
+
+                int shown = 1;
+                while (ui.PageHasNext)
+                {
+                    ui.PageNext();
+                    Assert.NotNull(host.Picture.Image);
+                    shown++;
+                }
+
+                Assert.Equal(ui.Data.Pages.Max(x => x.PageID), ui.PageID);
+                Assert.Equal(ui.PagesTotal, shown);
+                Assert.All(ui.Data.Lists, x => Assert.True(x.ListRows.Count > 0, "empty list " + x.ListID));
+                Assert.True(Errors().Length == 0, Errors());
+            }
+        }
+
+        /// <summary>
+        /// Opens the form, fills the first row of its table as pairs of column and value, and
+        /// validates the whole document as the program does; returns the soft failures.
+        /// </summary>
+        private static List<ValidationError> WarningsForRow(string type, string table, params string[] cells)
+        {
+            Logger.Clear();
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Lib + type);
+                var panel = (DataTablePanel)ui.FindControl(table).Value.Value[0];
+                DataRow row = panel.Rows[0];
+                for (int i = 0; i < cells.Length; i += 2)
+                    row[cells[i]] = cells[i + 1];
+
+                var errors = new List<ValidationError>();
+                var warnings = new List<ValidationError>();
+                ui.Validate(errors, warnings);
+                Assert.True(Errors().Length == 0, Errors());
+                return warnings;
+            }
+        }
+
+        private static void AssertRule(List<ValidationError> warnings, string rule, string message)
+        {
+            var found = warnings.Where(x => x.ValidatorCode == rule).ToList();
+            if (message == null)
+            {
+                Assert.Empty(found);
+            }
+            else
+            {
+                Assert.Single(found);
+                Assert.Contains(message, found[0].UserMessage);
+            }
+        }
+
+        // 2 ha of A.b.1.A. (planting, pieces): beech on 3B is allowed at 9000..11700 ks/ha, so
+        // 18000..23400 ks; spruce is not a listed combination for this identification.
+        [Theory]
+        [InlineData("BK", "20000", "povolenaKombinace(1)", null)]
+        [InlineData("SM", "20000", "povolenaKombinace(1)", "Není zvolena dřevina stanovištně vhodná na uvedeném SLT")]
+        [InlineData("BK", "20000", "p3_pocetTJ_sekundarni(1)", null)]
+        [InlineData("BK", "10000", "p3_pocetTJ_sekundarni(1)", "Pro plochu 2 ha je minimální počet 18000 ks a maximální 23400 ks.")]
+        public void F2019RulesFollowMinPocty(string species, string count, string rule, string message)
+        {
+            var warnings = WarningsForRow("F20190101A", "p3_tabulkaPolozek",
+                "p3_SLT", "3B", "p3_drevina", species, "p3_identifikaceFP", "A.b.1.A.",
+                "p3_pocetTJ_primarni", "2", "p3_pocetTJ_sekundarni", count);
+            AssertRule(warnings, rule, message);
+        }
+
+        // The same combination on the older form: the density count / area must lie within the
+        // MinPocty row, or the ValidacniZpravy message the row names is shown.
+        [Theory]
+        [InlineData("20000", null)]
+        [InlineData("10000", "je nižší než předepsaný minimální počet (př. 6 vyhl. č. 139/2004 Sb.) nebo vyšší než 1,3násobek předepsaného minimálního počtu (§ 7 odst. 4 NV č. 30/2014 Sb.)!")]
+        [InlineData("30000", "(§ 7 odst. 4 NV č. 30/2014 Sb.)!")]
+        public void Syrerel1xdt19ChecksDensityAgainstMinPocty(string count, string message)
+        {
+            var warnings = WarningsForRow("ForestDamageAidForm", "dt",
+                "dt12", "3B", "dt13", "BK", "dt14", "A.b.1.A.", "dt18", "2", "dt19", count);
+            AssertRule(warnings, "syrerel1xdt19(1)", message);
+        }
+    }
+}
