@@ -30,10 +30,10 @@ namespace NorviTec.Lib.Forestry {
         /// </summary>
         public static string MinPoctyA()
         {
-            return "Kod;Min;Max;Zprava" +
-                "\r\n3BBKAb1A;9000;11700;1" +
-                "\r\n3BSMAb2A;4000;5200;1" +
-                "\r\n3BBKAc3A;0;500;5";
+            return @"Kod;Min;Max;Zprava
+3BBKAb1A;9000;11700;1
+3BSMAb2A;4000;5200;1
+3BBKAc3A;0;500;5";
         }
 
         /// <summary>
@@ -42,10 +42,10 @@ namespace NorviTec.Lib.Forestry {
         /// </summary>
         public static string MinPoctyB()
         {
-            return "Kod;Min;Max;Zprava" +
-                "\r\n3BBKBb1O;9000;11700;2" +
-                "\r\n3BSMBb2O;4000;5200;2" +
-                "\r\n3BBKBc3O;0;500;4";
+            return @"Kod;Min;Max;Zprava
+3BBKBb1O;9000;11700;2
+3BSMBb2O;4000;5200;2
+3BBKBc3O;0;500;4";
         }
      }
 }
