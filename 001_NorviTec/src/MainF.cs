@@ -11,12 +11,9 @@ using System.Reflection;
 using System.Diagnostics;
 using System.Collections.Generic;
 
-using NorviTec.Lib.Handlers;
-using NorviTec.Lib.Tools;
-using NorviTec.Lib.Serializers.OldVersions;
-using NorviTec.Lib.EventArgsStructs;
 using NorviTec.Cls;
 using NorviTec.Resources;
+using static NorviTec.Resources.ResourceText;
 
 namespace NorviTec
 {
@@ -42,7 +39,7 @@ namespace NorviTec
 		{
 			get
 			{
-				string s = R.GetString(R.C.AppName);
+				string s = ResourceText.GetString(ResourceKey.Title_AppName);
 				return Data != null && !string.IsNullOrWhiteSpace(Data.DisplayName) ? s + " - " + Data.DisplayName : s;
 			}
 		}
@@ -53,16 +50,22 @@ namespace NorviTec
 		public MainF(string filename = null)
 		{
 			InitializeComponent();
+			mainPanel.MouseWheel += mainPanel_MouseWheel;
 			if (filename != null)
 			{
-				try
+				// Opened after MainF_Load has set up the start screen, so the document replaces its
+				// picture as a new document does.
+				Load += (s, e) =>
 				{
-					openDoc(filename);
-				}
-				catch (Exception ex)
-				{
-					MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				}
+					try
+					{
+						openDoc(filename);
+					}
+					catch (Exception ex)
+					{
+						MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+				};
 			}
 		}
 
@@ -109,7 +112,7 @@ namespace NorviTec
 
 			if (s == null)
 			{
-				Msg.Err(R.GetString(R.C.MainFNewDocError));
+				Msg.Err(ResourceText.GetString(ResourceKey.Err_PleaseSelectTeplate));
 				return;
 			}
 
@@ -118,7 +121,7 @@ namespace NorviTec
 
 		private bool CheckNewDoc()
 		{
-			if (DataUI != null && !Config.Dev && NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.NewDocQuestion)) != DialogResult.Yes)
+			if (DataUI != null && !Config.Dev && Msg.YesNo(ResourceText.GetString(ResourceKey.Msg_CloseContinue)) != DialogResult.Yes)
 				return false;
 
 			CloseOldDoc();
@@ -230,7 +233,7 @@ namespace NorviTec
 			{
 				Data = NorviTec.DataForm.GetDataForm(templateName);
 				if (Data == null)
-					throw new ApplicationException(string.Format(R.GetString(R.C.MainFDocDesignError), templateName));
+					throw new ApplicationException(string.Format(ResourceText.GetString(ResourceKey.Err_NoTemplate), templateName));
 
 				Validator.SetContext(Data);
 
@@ -383,17 +386,17 @@ namespace NorviTec
 				if (fileName != null)
 					s = " - " + Path.GetFileName(fileName);
 				else
-					s = " - " + R.GetString(R.C.AppDocEditor);
+					s = " - " + ResourceText.GetString(ResourceKey.Str_NovyDokument);
 
 				string sh = "";
 				if (DataUI.DocInfo.Locked)
 				{
-					miLock.Text = R.GetString(R.C.MainFUnlockDoc);
-					sh = " - " + R.GetString(R.C.AppDocStatusLocked);
+					miLock.Text = ResourceText.GetString(ResourceKey.Btn_Unlock);
+					sh = " - " + ResourceText.GetString(ResourceKey.Str_Locked);
 				}
 				else
 				{
-					miLock.Text = R.GetString(R.C.MainFLockDoc);
+					miLock.Text = ResourceText.GetString(ResourceKey.Btn_Lock);
 					sh = "";
 				}
 
@@ -418,7 +421,7 @@ namespace NorviTec
 			{
 				Split.Panel2Collapsed = true;
 				gridErr.DataSource = null;
-				Msg.Ok(R.GetString(R.C.MsgOKDataCheck));
+				Msg.Ok(ResourceText.GetString(ResourceKey.Msg_NoErrors));
 			}
 			else
 			{
@@ -481,7 +484,7 @@ namespace NorviTec
 			oDlg.Filter = "Dokument (*.xml)|*.xml";
 			sDlg.Filter = "Dokument (*.xml)|*.xml";
 
-			lbVersion.Text = R.GetString(R.C.AppProdVersion) + ": " + Config.AssemblyVersion;
+			lbVersion.Text = ResourceText.GetString(ResourceKey.Lbl_Version) + " " + Config.AssemblyVersion;
 
 			SetButtons();
 
@@ -583,11 +586,11 @@ namespace NorviTec
 			{
 				if (hintItem.IsReadOnly)
 				{
-					s = R.GetString(R.C.MainFReadOnly);
+					s = ResourceText.GetString(ResourceKey.Fld_ReadOnlyHint);
 				}
 				else if (!string.IsNullOrWhiteSpace(hintItem.ListID))
 				{
-					s = R.GetString(R.C.MainFValueByType);
+					s = ResourceText.GetString(ResourceKey.Fld_ListHint);
 				}
 
 				if (!string.IsNullOrWhiteSpace(hintItem.Hint))
@@ -611,12 +614,12 @@ namespace NorviTec
 
 				if (vr.CountErrors > 0)
 				{
-					if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.MainFSaveCheckFailed)) != DialogResult.Yes)
+					if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_SaveInvalid), vr.CountErrors, vr.CountWarnings)) != DialogResult.Yes)
 						return;
 				}
 				else if (vr.CountWarnings > 0)
 				{
-					if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.MainFSavaCheckWarning)) != DialogResult.Yes)
+					if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_SaveWarnings), vr.CountWarnings)) != DialogResult.Yes)
 						return;
 				}
 
@@ -654,10 +657,11 @@ namespace NorviTec
 						sw.Flush();
 						sw.Close();
 					}
+					fileName = filename;
 
-					// The item is recorded with a flag for failed validation. SetTools then
+					// The item is recorded as valid when the check found no errors. SetTools then
 					// refreshes the unsent indicator from the stored list.
-					ManagedStore.AddItem(di, filename, vr.CountErrors > 0);
+					ManagedStore.AddItem(di, filename, vr.CountErrors == 0);
 
 					SetButtons();
 					SetTools();
@@ -665,7 +669,7 @@ namespace NorviTec
 			}
 			else
 			{
-				Msg.Err(R.GetString(R.C.MainFSaveRestricted));
+				Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_ResaveDisabled), fileName));
 			}
 		}
 
@@ -697,7 +701,7 @@ namespace NorviTec
 				// returns to the empty state.
 				CloseOldDoc();
 				Logger.Error("OpenDoc", ex);
-				Msg.Err(R.GetString(R.C.MainFGeneralDocError));
+				Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_LoadError), filename, ex.Message));
 			}
 			finally
 			{
@@ -748,7 +752,7 @@ namespace NorviTec
 				{
 					CloseOldDoc();
 					Logger.Error("OpenDoc", ex);
-					Msg.Err(R.GetString(R.C.MainFGeneralDocError));
+					Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_LoadError), oDlg.FileName, ex.Message));
 				}
 				finally
 				{
@@ -775,11 +779,11 @@ namespace NorviTec
 			// Errors block the export unless the template allows saving with errors, in which case
 			// the user confirms. In Dev mode the block is only reported. Warnings ask for
 			// confirmation only when there are no errors.
-			if ((Data.PDFOptions & NorviTec.DataForm.PDFOption.AllowSaveWithErrors) == NorviTec.DataForm.PDFOption.AllowSaveWithErrors)
+			if ((Data.PDFOptions & NorviTec.DataForm.PDFOption.AllowInvalid) == NorviTec.DataForm.PDFOption.AllowInvalid)
 			{
 				if (vr.CountErrors > 0)
 				{
-					if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.AppAllowSaveWithErrors)) != DialogResult.Yes)
+					if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_ContinueErrors), vr.CountErrors)) != DialogResult.Yes)
 						 return;
 				}
 			}
@@ -787,7 +791,7 @@ namespace NorviTec
 			{
 				if (vr.CountErrors > 0)
 				{
-					Msg.Err(R.GetString(R.C.AppSaveWithErrorsNotAlowed));
+					Msg.Err(ResourceText.GetString(ResourceKey.Err_InvalidPDFNotAllowed));
 					if (!Config.Dev)
 						return;
 					Msg.Ok("DEV mode - save allowed");
@@ -796,7 +800,7 @@ namespace NorviTec
 
 			if (vr.CountErrors == 0 && vr.CountWarnings > 0)
 			{
-				if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.AppSaveWithWarning)) != DialogResult.Yes)
+				if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_ContinueWarnings), vr.CountWarnings)) != DialogResult.Yes)
 					return;
 			}
 
@@ -825,7 +829,7 @@ namespace NorviTec
 				catch (Exception ex)
 				{
 					Logger.Error("SavePDF", ex);
-					Msg.Err(R.GetString(R.C.MainFPdfSavError));
+					Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_SavePDF), ex.Message));
 				}
 			}
 		}
@@ -890,7 +894,7 @@ namespace NorviTec
 			if (ret == null)
 			{
 				if (realCheck)
-					Msg.War(string.Format(R.GetString(R.C.VersionCheckDisabled), msg));
+					Msg.War(string.Format(ResourceText.GetString(ResourceKey.Err_VersionGeneric), msg, string.Empty));
 				return false;
 			}
 
@@ -898,9 +902,9 @@ namespace NorviTec
 			{
 
 				if (ret.Value)
-					Msg.Ok(R.GetString(R.C.VersionUpToDate));
+					Msg.Ok(string.Format(ResourceText.GetString(ResourceKey.Msg_VersionOk), verze));
 				else
-					Msg.War(string.Format(R.GetString(R.C.VersionNotUpToDate), newVersion));
+					Msg.War(string.Format(ResourceText.GetString(ResourceKey.Msg_VersionInvalid), newVersion));
 			}
 			return ret.Value;
 		}
@@ -913,11 +917,11 @@ namespace NorviTec
 			{
 
 				if (string.IsNullOrWhiteSpace(url))
-					throw new ApplicationException(R.GetString(R.C.VersionUrlMissing));
+					throw new ApplicationException(ResourceText.GetString(ResourceKey.Err_VersionNoUrl));
 				if (string.IsNullOrWhiteSpace(verzeStrFormat))
-					throw new ApplicationException(R.GetString(R.C.VersionTagMissing));
+					throw new ApplicationException(string.Format(ResourceText.GetString(ResourceKey.Err_VersionFormatUnknown), verzeStrFormat));
 				if (string.IsNullOrWhiteSpace(verze))
-					throw new ApplicationException(R.GetString(R.C.VersionMissing));
+					throw new ApplicationException(string.Format(ResourceText.GetString(ResourceKey.Err_VersionFormatUnknown), verze));
 
 				Version vAct = new Version(verze);
 
@@ -942,7 +946,7 @@ namespace NorviTec
 				Regex rg = new Regex(sRgx);
 				Match m = Regex.Match(data, sRgx);
 				if (!m.Success)
-					throw new ApplicationException(R.GetString(R.C.VersionNotFound));
+					throw new ApplicationException(string.Format(ResourceText.GetString(ResourceKey.Err_VersionNotFound), verzeXmlTag, url));
 
 				string sVerze = m.Value;
 				int ind = sVerze.IndexOf(":");
@@ -966,7 +970,7 @@ namespace NorviTec
 			}
 			catch (Exception)
 			{
-				msg = R.GetString(R.C.VersionLoadError);
+				msg = ResourceText.GetString(ResourceKey.Err_VersionUnknown);
 				return null;
 			}
 		}
@@ -1016,17 +1020,17 @@ namespace NorviTec
 			// validated here.
 			if (!Data.CheckResubmitAllowed(fileName))
 			{
-				Msg.Err(R.GetString(R.C.AppResendRestricted));
+				Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_ResubmitDisabled), fileName));
 				return;
 			}
 
 			ValidationResult vr = Validate();
 
-			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.AllowSaveWithErrors) == NorviTec.DataForm.CSVOption.AllowSaveWithErrors)
+			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.AllowInvalid) == NorviTec.DataForm.CSVOption.AllowInvalid)
 			{
 				if (vr.CountErrors > 0)
 				{
-					if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.AppAllowSaveWithErrors)) != DialogResult.Yes)
+					if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_ContinueErrors), vr.CountErrors)) != DialogResult.Yes)
 						return;
 				}
 			}
@@ -1034,7 +1038,7 @@ namespace NorviTec
 			{
 				if (vr.CountErrors > 0)
 				{
-					Msg.Err(R.GetString(R.C.AppSenWithErrorsNotAlowed));
+					Msg.Err(ResourceText.GetString(ResourceKey.Err_InvalidCSVNotAllowed));
 					if (!Config.Dev)
 						return;
 					Msg.Ok("DEV mode - save allowed");
@@ -1043,7 +1047,7 @@ namespace NorviTec
 
 			if (vr.CountErrors == 0 && vr.CountWarnings > 0)
 			{
-				if (NorviTec.Lib.Tools.Msg.YesNo(R.GetString(R.C.AppSaveWithWarning)) != DialogResult.Yes)
+				if (Msg.YesNo(string.Format(ResourceText.GetString(ResourceKey.Msg_ContinueWarnings), vr.CountWarnings)) != DialogResult.Yes)
 					return;
 			}
 
@@ -1054,9 +1058,9 @@ namespace NorviTec
 
 			// SaveAsXML with CustomExtension uses the template's extension, SaveAsXML alone uses
 			// .xml, and anything else uses .csv.
-			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.SaveAsXML) != NorviTec.DataForm.CSVOption.None)
+			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.CSVEmbededInXml) != NorviTec.DataForm.CSVOption.None)
 			{
-				if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.CustomExtension) != NorviTec.DataForm.CSVOption.None)
+				if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.UseCustomExtension) != NorviTec.DataForm.CSVOption.None)
 				{
 					sDlg.Filter = Utl.GetFilterFor(Data.CSVCustomExtensionName, Data.CSVCustomExtension);
 					extension = Data.CSVCustomExtension;
@@ -1074,7 +1078,7 @@ namespace NorviTec
 			}
 
 			DialogResult dlgResult;
-			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.SaveToFolder) != NorviTec.DataForm.CSVOption.None)
+			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.ToFolderWithGeneratedFilename) != NorviTec.DataForm.CSVOption.None)
 			{
 				dlgResult = fldDlg.ShowDialog();
 				if (dlgResult == DialogResult.OK)
@@ -1112,7 +1116,7 @@ namespace NorviTec
 				using (var f = new SendDataF())
 				{
 					string doWhat = "CSV";
-					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.AllowAttachPDF) != NorviTec.DataForm.CSVOption.None)
+					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.WithPDF) != NorviTec.DataForm.CSVOption.None)
 					{
 						// A single SendDataF pass produces both the CSV text and the PDF.
 						doWhat += "|PDF";
@@ -1121,7 +1125,7 @@ namespace NorviTec
 					f.InitProcess(DataUI, doWhat, null);
 					f.ShowDialog(this);
 					data = f.CsvData;
-					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.AllowAttachPDF) != NorviTec.DataForm.CSVOption.None)
+					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.WithPDF) != NorviTec.DataForm.CSVOption.None)
 					{
 						pdfData = f.PdfData;
 					}
@@ -1135,7 +1139,7 @@ namespace NorviTec
 				if (!string.IsNullOrWhiteSpace(data))
 				{
 					filename = baseFileName + extension;
-					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.SaveAsXML) != NorviTec.DataForm.CSVOption.None)
+					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.CSVEmbededInXml) != NorviTec.DataForm.CSVOption.None)
 					{
 						string fakDoc = DataUI.GetData();
 						XmlDocument xml = new XmlDocument();
@@ -1145,7 +1149,7 @@ namespace NorviTec
 
 						XmlElement el = xml.CreateElement("csvData");
 
-						if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.SaveAsXMLBase64) != NorviTec.DataForm.CSVOption.None)
+						if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.CSVEmbededInXmlAsB64) != NorviTec.DataForm.CSVOption.None)
 						{
 							data = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(data));
 						}
@@ -1179,7 +1183,7 @@ namespace NorviTec
 			catch (Exception ex)
 			{
 				Logger.Error("SaveCSV", ex);
-				Msg.Err(R.GetString(R.C.MainFCsvPdfSaveError));
+				Msg.Err(string.Format(ResourceText.GetString(ResourceKey.Err_SaveCSV), ex.Message));
 			}
 		}
 
@@ -1203,7 +1207,7 @@ namespace NorviTec
 			// The summary is shown only when the files were not opened automatically.
 			if (!open)
 			{
-				string s = R.GetString(R.C.MainFFilesCreated);
+				string s = ResourceText.GetString(ResourceKey.Msg_FilesCreated);
 
 				if (!string.IsNullOrWhiteSpace(filenameData) || !string.IsNullOrWhiteSpace(fileNamePDF))
 				{
@@ -1289,14 +1293,14 @@ namespace NorviTec
 				}
 			}
 			else
-				Msg.Ok(R.GetString(R.C.MainFErrorHelpMisssing));
+				Msg.Ok(ResourceText.GetString(ResourceKey.Msg_NoHelp));
 		}
 
 		private void miProtocol_Click(object sender, EventArgs e)
 		{
 			if (Logger.Count == 0)
 			{
-				Msg.Ok(R.GetString(R.C.AppNoProtocol));
+				Msg.Ok(ResourceText.GetString(ResourceKey.Msg_NoErrorsInLog));
 				return;
 			}
 

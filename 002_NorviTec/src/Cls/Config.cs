@@ -130,7 +130,7 @@ namespace NorviTec.Cls
             }
         }
 
-        public static string VersionUrlCheck => (Cfg("Version", string.Empty) ?? string.Empty).Trim();
+        public static string VersionUrlCheck => (Cfg("VersionUrlCheck", string.Empty) ?? string.Empty).Trim();
 
         public static bool VersionAllowIndividualDocCheck => CfgBool("VersionAllowIndividualDocCheck", false);
 

@@ -56,6 +56,7 @@ namespace NorviTec.Resources
             Msg_SaveOk,
             Msg_ContinueWarnings,
             Msg_ContinueErrors,
+            Msg_FilesCreated,
         }
 
         public static string GetString(ResourceKey key)

@@ -1,0 +1,45 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace NorviTec
+{
+	/// <summary>
+	/// Protokol (Nástroje > Protokol): the events kept by Logger.
+	/// </summary>
+	public class LogF : Form
+	{
+		private readonly DataGridView grid = new DataGridView();
+
+		public LogF()
+		{
+			Text = "Protokol";
+			ShowInTaskbar = false;
+			StartPosition = FormStartPosition.CenterParent;
+			ClientSize = new Size(760, 360);
+
+			grid.Name = "grid";
+			grid.Dock = DockStyle.Fill;
+			grid.ReadOnly = true;
+			grid.AllowUserToAddRows = false;
+			grid.AllowUserToDeleteRows = false;
+			grid.RowHeadersVisible = false;
+			grid.Columns.Add("colLevel", "Úroveň");
+			grid.Columns.Add("colMessage", "Zpráva");
+			grid.Columns.Add("colException", "Výjimka");
+			grid.Columns["colMessage"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			grid.Columns["colException"].Width = 250;
+
+			foreach (LoggerEvent ev in Logger.Events)
+				grid.Rows.Add(ev.Lvl.ToString(), ev.Msg, ev.Ex == null ? string.Empty : ev.Ex.Message);
+
+			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
+			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
+			buttons.Controls.Add(bOK);
+			AcceptButton = bOK;
+			CancelButton = bOK;
+
+			Controls.Add(grid);
+			Controls.Add(buttons);
+		}
+	}
+}
