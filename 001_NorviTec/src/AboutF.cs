@@ -26,15 +26,9 @@ namespace NorviTec
 			var lVersion = new Label { Dock = DockStyle.Top, Height = 40, TextAlign = ContentAlignment.MiddleCenter };
 			lVersion.Text = ResourceText.GetString(ResourceKey.Lbl_Version) + " " + Config.Version;
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-			CancelButton = bOK;
-
 			Controls.Add(lVersion);
 			Controls.Add(lName);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, false);
 		}
 	}
 }

@@ -36,14 +36,8 @@ namespace NorviTec
 			AddRow("tbDisplayName", "Název:", info.DisplayName);
 			AddRow("tbDisplayDescription", "Popis:", info.DisplayDescription);
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-			CancelButton = bOK;
-
 			Controls.Add(table);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, false);
 		}
 
 		private void AddRow(string name, string label, string value)

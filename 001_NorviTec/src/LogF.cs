@@ -32,14 +32,8 @@ namespace NorviTec
 			foreach (LoggerEvent ev in Logger.Events)
 				grid.Rows.Add(ev.Lvl.ToString(), ev.Msg, ev.Ex == null ? string.Empty : ev.Ex.Message);
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-			CancelButton = bOK;
-
 			Controls.Add(grid);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, false);
 		}
 	}
 }

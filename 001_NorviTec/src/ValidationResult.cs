@@ -17,8 +17,8 @@ namespace NorviTec
 
 		public ValidationResult(List<ValidationError> errors, List<ValidationError> warnings)
 		{
-			Errors = errors ?? new List<ValidationError>();
-			Warnings = warnings ?? new List<ValidationError>();
+			Errors = errors;
+			Warnings = warnings;
 		}
 	}
 }

@@ -39,13 +39,8 @@ namespace NorviTec.Cls
 					item.IsValid ? "Ano" : "Ne");
 			}
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-
 			Controls.Add(grid);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, false);
 		}
 	}
 }

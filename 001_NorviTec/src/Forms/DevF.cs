@@ -26,7 +26,7 @@ namespace NorviTec.Forms
 
 		public void WidthChanged(string item, int width)
 		{
-			string prefix = item + ": ";
+			string prefix = item + " = ";
 			string line = prefix + width;
 			for (int i = 0; i < lbWidths.Items.Count; i++)
 			{

@@ -34,16 +34,8 @@ namespace NorviTec.Forms
 			lbTemplates.IntegralHeight = false;
 			lbTemplates.DoubleClick += (s, e) => { if (lbTemplates.SelectedIndex >= 0) DialogResult = DialogResult.OK; };
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-			var bCancel = new Button { Text = "Storno", DialogResult = DialogResult.Cancel };
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bCancel);
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-			CancelButton = bCancel;
-
 			Controls.Add(lbTemplates);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, true);
 		}
 
 		/// <summary>

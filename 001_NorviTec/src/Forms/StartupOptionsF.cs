@@ -32,17 +32,8 @@ namespace NorviTec.Forms
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
 
-			var bOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right };
-			var bCancel = new Button { Text = "Storno", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right };
-			bOK.Click += bOK_Click;
-			var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(4) };
-			buttons.Controls.Add(bCancel);
-			buttons.Controls.Add(bOK);
-			AcceptButton = bOK;
-			CancelButton = bCancel;
-
 			Controls.Add(table);
-			Controls.Add(buttons);
+			DialogButtons.Add(this, true).Click += bOK_Click;
 		}
 
 		public void Init(DataForm data, DataFormUI dataUI)
@@ -91,7 +82,7 @@ namespace NorviTec.Forms
 			{
 				var cb = kv.Value as ComboBox;
 				string value = cb != null ? Convert.ToString(cb.SelectedValue) : kv.Value.Text;
-				data.SetProperty(kv.Key.Name, value ?? string.Empty);
+				data.SetProperty(kv.Key.Name, value);
 			}
 		}
 	}
