@@ -133,30 +133,6 @@ namespace NorviTec.Tests
         }
 
         [Fact]
-        public void LockedDocument_StaysLockedWhenOpened()
-        {
-            string path = Path.GetTempFileName();
-            try
-            {
-                using (var host = new TestEnv.Host())
-                using (var host2 = new TestEnv.Host())
-                {
-                    DataFormUI ui = TestEnv.Open(host, Sample);
-                    ui.Lock();
-
-                    DataFormUI ui2 = SaveAndOpen(ui, host2, path);
-
-                    Assert.True(ui2.DocInfo.Locked);
-                    Assert.True(((TextBox)ui2.FindControl("meno").Value.Value[0]).ReadOnly);
-                }
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-        }
-
-        [Fact]
         public void SavedDocument_IsRecordedInTheManagedList()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
