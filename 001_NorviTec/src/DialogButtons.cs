@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace NorviTec
 {
 	/// <summary>
-	/// The button bar at the bottom of the program's small dialogs: OK, and Storno when asked for.
+	/// The parts the program's small dialogs share: the OK/Storno button bar and the list grid.
 	/// </summary>
 	internal static class DialogButtons
 	{
@@ -26,6 +26,24 @@ namespace NorviTec
 			form.AcceptButton = bOK;
 			form.Controls.Add(bar);
 			return bOK;
+		}
+
+		/// <summary>
+		/// Sets up a list dialog (ManagerF, LogF): a read-only grid filling the form, with no rows
+		/// added by the user.
+		/// </summary>
+		public static void ListGrid(Form form, DataGridView grid)
+		{
+			form.ShowInTaskbar = false;
+			form.StartPosition = FormStartPosition.CenterParent;
+			form.ClientSize = new System.Drawing.Size(760, 360);
+
+			grid.Name = "grid";
+			grid.Dock = DockStyle.Fill;
+			grid.ReadOnly = true;
+			grid.AllowUserToAddRows = false;
+			grid.AllowUserToDeleteRows = false;
+			grid.RowHeadersVisible = false;
 		}
 	}
 }

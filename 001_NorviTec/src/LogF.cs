@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace NorviTec
@@ -13,16 +12,7 @@ namespace NorviTec
 		public LogF()
 		{
 			Text = "Protokol";
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(760, 360);
-
-			grid.Name = "grid";
-			grid.Dock = DockStyle.Fill;
-			grid.ReadOnly = true;
-			grid.AllowUserToAddRows = false;
-			grid.AllowUserToDeleteRows = false;
-			grid.RowHeadersVisible = false;
+			DialogButtons.ListGrid(this, grid);
 			grid.Columns.Add("colLevel", "Úroveň");
 			grid.Columns.Add("colMessage", "Zpráva");
 			grid.Columns.Add("colException", "Výjimka");

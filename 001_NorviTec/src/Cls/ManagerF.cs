@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace NorviTec.Cls
@@ -14,16 +13,7 @@ namespace NorviTec.Cls
 		public ManagerF()
 		{
 			Text = "Správce dokumentů";
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(760, 360);
-
-			grid.Name = "grid";
-			grid.Dock = DockStyle.Fill;
-			grid.ReadOnly = true;
-			grid.AllowUserToAddRows = false;
-			grid.AllowUserToDeleteRows = false;
-			grid.RowHeadersVisible = false;
+			DialogButtons.ListGrid(this, grid);
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			grid.Columns.Add("colFileName", "Soubor");
 			grid.Columns.Add("colFilePath", "Umístění");
