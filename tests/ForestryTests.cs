@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace NorviTec.Tests
@@ -116,6 +118,41 @@ namespace NorviTec.Tests
             var warnings = WarningsForRow("ForestDamageAidForm", "dt",
                 "dt12", "3B", "dt13", "BK", "dt14", "A.b.1.A.", "dt18", "2", "dt19", count);
             AssertRule(warnings, "syrerel1xdt19(1)", message);
+        }
+
+        private static void Invoke(object target, string method, object arg)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { arg.GetType() }, null)
+                .Invoke(target, new[] { arg });
+        }
+
+        // Down on the last row of the F2019 table adds a row. Mono's grid raises RowLeave and
+        // RowEnter on every change of the current cell, so moving within the new row must keep
+        // it; entering another row while it is untouched removes it.
+        [Fact]
+        public void RowAddedByDownStaysWithinItsCellsAndGoesWhenLeftUntouched()
+        {
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Lib + "F20190101A");
+                ui.PageID = 3;
+                var panel = (DataTablePanel)ui.FindControl("p3_tabulkaPolozek").Value.Value[0];
+                var grid = (DataGridView)panel.Controls[0];
+                int[] cols = grid.Columns.Cast<DataGridViewColumn>().Where(x => !x.ReadOnly).Select(x => x.Index).ToArray();
+                grid.CurrentCell = grid[cols[0], 0];
+
+                Invoke(grid, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Down));
+                Invoke(grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Down));
+                Assert.Equal(2, panel.Rows.Count);
+                Assert.Equal(1, grid.CurrentCell.RowIndex);
+
+                grid.CurrentCell = grid[cols[1], 1];
+                Assert.Equal(2, panel.Rows.Count);
+                Assert.Equal(1, grid.CurrentCell.RowIndex);
+
+                grid.CurrentCell = grid[cols[0], 0];
+                Assert.Equal(1, panel.Rows.Count);
+            }
         }
     }
 }

@@ -85,10 +85,14 @@ namespace NorviTec
 
         /// <summary>
         /// Rows queued by RowLeave are removed here, on the next RowEnter, not inside RowLeave
-        /// itself. dtRowRemoving makes the RowLeave raised by this removal return at once.
+        /// itself. dtRowRemoving makes the RowLeave raised by this removal return at once. A queued
+        /// row that is itself entered (Mono raises RowLeave/RowEnter on every cell change, also
+        /// within one row) is kept and unqueued; RowLeave queues it again when it is left.
         /// </summary>
         private void dgv_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
+            if (dtRowRemove != null && ((DataRowView)dgv.Rows[e.RowIndex].DataBoundItem).Row == dtRowRemove)
+                dtRowRemove = null;
             if (dtRowRemove != null)
             {
                 dtRowRemoving = true;
@@ -341,7 +345,7 @@ namespace NorviTec
                     if (ro) dgvctb = ditem.AlignRight ? c4 : c3; else dgvctb = ditem.AlignRight ? c2 : c;
                     gcol = new DataGridViewColumn()
                     {
-                        CellTemplate = dgvctb, DataPropertyName = ditem.Name,
+                        CellTemplate = dgvctb, DataPropertyName = ditem.Name, Name = ditem.Name,
                         HeaderText = ditem.FriendlyName, Width = ditem.Size.Width, ReadOnly = ro
                     };
                 }
