@@ -120,6 +120,24 @@ namespace NorviTec.Tests
             AssertRule(warnings, "syrerel1xdt19(1)", message);
         }
 
+        // An identification missing from the Identifikace list fails the count rules with the
+        // message that names it, in each of the three evaluators.
+        [Fact]
+        public void UnknownIdentificationFailsTheCountRules()
+        {
+            foreach (string type in new[] { "F20181101A", "F20190101A" })
+            {
+                var warnings = WarningsForRow(type, "p3_tabulkaPolozek",
+                    "p3_SLT", "3B", "p3_drevina", "BK", "p3_identifikaceFP", "X.X.X.",
+                    "p3_pocetTJ_primarni", "2", "p3_pocetTJ_sekundarni", "20000");
+                AssertRule(warnings, "p3_pocetTJ_sekundarni(1)", "Neexistující klic identifikace");
+            }
+
+            var dt = WarningsForRow("ForestDamageAidForm", "dt",
+                "dt12", "3B", "dt13", "BK", "dt14", "X.X.X.", "dt18", "2", "dt19", "20000");
+            AssertRule(dt, "syrerel1xdt19(1)", "Neexistující klic identifikace");
+        }
+
         private static void Invoke(object target, string method, object arg)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { arg.GetType() }, null)

@@ -59,7 +59,7 @@ namespace NorviTec.Lib.Forestry
 
                 if (!identifikaceList.ContainsKey(dt14, out identifikaceRow, true))
                 {
-                    return What(pars, "1", "Neexistující klic identifikace");
+                    return What(pars, "0", "Neexistující klic identifikace");
                 }
 
                 // The density check runs only when column 2 of the identification row equals the
@@ -100,7 +100,7 @@ namespace NorviTec.Lib.Forestry
                     DataListRow pocetMinMessageRow;
                     if (!pocetMinMessageList.ContainsKey(pocetMinRow.GetValue(3), out pocetMinMessageRow, true))
                     {
-                        return What(pars, "1", "Neexistující chybove hlaseni");
+                        return What(pars, "0", "Neexistující chybove hlaseni");
                     }
 
                     System.Diagnostics.Debug.WriteLine("Test na min pocet");

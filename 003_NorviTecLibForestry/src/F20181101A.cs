@@ -55,7 +55,7 @@ namespace NorviTec.Lib.Forestry
 				PageID = 1, Location = new Point(1681 + cfgMargin, 931 + cfgMargin), Size = new Size(560 - cfgMargin * 2, 105 - cfgMargin * 2),
 				ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor,
 				Name = "p1_FO_ico", FriendlyName = "6. IČO (bylo-li přiděleno)", MultiLine = true,
-				Validation = "if(#FO, if( nt(this), true, ismatch(this, '\\d{6,8}$')), true)", Hint = "Vyplňte IČ. Správný formát NNNNNNNN", ReadOnly = "#PO", MaxLength = 8
+				Validation = "if(#FO, if( nt(this), true, ismatch(this, '^\\d{6,8}$')), true)", Hint = "Vyplňte IČ. Správný formát NNNNNNNN", ReadOnly = "#PO", MaxLength = 8
 			});
             df.Items.Add(new DataItem() { 
 				PageID = 1, Location = new Point(246 + cfgMargin, 1094 + cfgMargin), Size = new Size(170 - cfgMargin * 2, 106 - cfgMargin * 2),
@@ -127,7 +127,7 @@ namespace NorviTec.Lib.Forestry
 				PageID = 1, Location = new Point(1763 + cfgMargin, 1642 + cfgMargin), Size = new Size(478 - cfgMargin * 2, 105 - cfgMargin * 2),
 				ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor,
 				Name = "p1_PO_ico", FriendlyName = "18. IČO", MultiLine = true,
-				Validation = "if( #PO, ismatch(this, '\\d{6,8}$'), true() )", ReadOnly = "#FO", MaxLength = 8
+				Validation = "if( #PO, ismatch(this, '^\\d{6,8}$'), true() )", ReadOnly = "#FO", MaxLength = 8
 			});
             df.Items.Add(new DataItem() { 
 				PageID = 1, Location = new Point(246 + cfgMargin, 1806 + cfgMargin), Size = new Size(170 - cfgMargin * 2, 105 - cfgMargin * 2),

@@ -39,11 +39,10 @@ namespace NorviTec.Lib.Forestry
                     {
                         throw new ApplicationException("DataList Identifikace not found");
                     }
-                    // An unknown identification is reported with code "1", so it does not fail
-                    // this check.
+                    // An unknown identification fails this check, with its message.
                     if (!listIden.ContainsKey(FP, out line, true))
                     {
-                        return What(pars, "1", "Neexistující klic identifikace");
+                        return What(pars, "0", "Neexistující klic identifikace");
                     }
 
                     // Only rows whose column 5 is "1" need the species to be listed for the site
@@ -62,7 +61,7 @@ namespace NorviTec.Lib.Forestry
                         }
                     }
 
-                    return "1";
+                    return What(pars, "1", string.Empty);
                 case "p3_pocetTJ_sekundarni": // umělá obnova sazenice
                     processed = true;
 
@@ -86,7 +85,7 @@ namespace NorviTec.Lib.Forestry
                     }
                     if (!listIdentifikace.ContainsKey(FP, out line, true))
                     {
-                        return What(pars, "1", "Neexistující klic identifikace");
+                        return What(pars, "0", "Neexistující klic identifikace");
                     }
 
                     // The piece-count range applies only when column 3 of the identification row
@@ -152,7 +151,7 @@ namespace NorviTec.Lib.Forestry
                         }
                     }
 
-                    return "1";
+                    return What(pars, "1", string.Empty);
             }
             // Any other function name is left for another evaluator, with processed set to false.
             processed = false;

@@ -77,8 +77,7 @@ namespace NorviTec.Lib.Forestry
                 Hint = "Vyplňte rodné číslo. Správný formát RRMMNDD/NNNN",
             });
 
-            // This pattern has no start anchor, so any text ending in 6 to 8 digits matches;
-            // MaxLength 8 is what limits the field's length.
+            // The whole value must be 6 to 8 digits.
             df.Items.Add(new DataItem()
             {
                 PageID = 1,
@@ -91,7 +90,7 @@ namespace NorviTec.Lib.Forestry
                 Name = "p1_FO_ico",
                 FriendlyName = "6. IČO (bylo-li přiděleno)",
                 MultiLine = true,
-                Validation = "if(#FO, if( nt(this), true, ismatch(this, '\\d{6,8}$')), true)",
+                Validation = "if(#FO, if( nt(this), true, ismatch(this, '^\\d{6,8}$')), true)",
                 Hint = "Vyplňte IČ. Správný formát NNNNNNNN",
                 ReadOnly = "#PO",
                 MaxLength = 8,
@@ -296,7 +295,7 @@ namespace NorviTec.Lib.Forestry
                 Name = "p1_PO_ico",
                 FriendlyName = "18. IČO",
                 MultiLine = true,
-                Validation = "if( #PO, ismatch(this, '\\d{6,8}$'), true() )",
+                Validation = "if( #PO, ismatch(this, '^\\d{6,8}$'), true() )",
                 ReadOnly = "#FO",
                 MaxLength = 8,
             });

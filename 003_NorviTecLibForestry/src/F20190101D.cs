@@ -68,8 +68,7 @@ namespace NorviTec.Lib.Forestry
                 MaxLength = 11,
                 Hint = "Vyplňte rodné číslo. Správný formát RRMMNDD/NNNN"
             });
-            // The pattern is anchored only at the end. Since MaxLength is 8, it accepts values
-            // that end in 6 to 8 digits.
+            // The pattern is anchored at both ends, so it accepts 6 to 8 digits only.
             df.Items.Add(new DataItem
             {
                 PageID = 1,
@@ -82,7 +81,7 @@ namespace NorviTec.Lib.Forestry
                 Name = "p1_FO_ico",
                 FriendlyName = "6. IČO (bylo-li přiděleno)",
                 MultiLine = true,
-                Validation = "if(#FO, if( nt(this), true, ismatch(this, '\\d{6,8}$')), true)",
+                Validation = "if(#FO, if( nt(this), true, ismatch(this, '^\\d{6,8}$')), true)",
                 ReadOnly = "#PO",
                 MaxLength = 8,
                 Hint = "Vyplňte IČ. Správný formát NNNNNNNN"
@@ -288,7 +287,7 @@ namespace NorviTec.Lib.Forestry
                 Name = "p1_PO_ico",
                 FriendlyName = "18. IČO",
                 MultiLine = true,
-                Validation = "if( #PO, ismatch(this, '\\d{6,8}$'), true() )",
+                Validation = "if( #PO, ismatch(this, '^\\d{6,8}$'), true() )",
                 ReadOnly = "#FO",
                 MaxLength = 8
             });

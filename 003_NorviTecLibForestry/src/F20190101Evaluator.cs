@@ -46,7 +46,7 @@ namespace NorviTec.Lib.Forestry
 
                         DataListRow row;
                         if (!lstIdent.ContainsKey(IdentKlice, out row, true))
-                            return What(pars, "1", "Neexistující klic identifikace");
+                            return What(pars, "0", "Neexistující klic identifikace");
                         // The suitability check runs only when column 5 of the identification row
                         // is "1"; any other value passes.
                         if (row.GetValue(5) == "1")
@@ -59,7 +59,7 @@ namespace NorviTec.Lib.Forestry
                             if (!lst.ContainsKey(key, out row, true))
                                 return What(pars, "0", "Není zvolena dřevina stanovištně vhodná na uvedeném SLT");
                         }
-                        return "1";
+                        return What(pars, "1", string.Empty);
                     }
 
                 case "p3_pocetTJ_sekundarni":
@@ -80,10 +80,10 @@ namespace NorviTec.Lib.Forestry
 
                         DataListRow rowIdent;
                         if (!lstIdent.ContainsKey(IdentKlice, out rowIdent, true))
-                            return What(pars, "1", "Neexistující klic identifikace");
+                            return What(pars, "0", "Neexistující klic identifikace");
                         // Only identifications whose column 3 unit is "ks" are limited by count.
                         if (rowIdent.GetValue(3) != "ks")
-                            return "1";
+                            return What(pars, "1", string.Empty);
 
                         string key = SLT + Drevina + IdentKlice.Replace(".", string.Empty);
                         if (string.IsNullOrWhiteSpace(key))
@@ -125,7 +125,7 @@ namespace NorviTec.Lib.Forestry
                             }
                         }
 
-                        return "1";
+                        return What(pars, "1", string.Empty);
                     }
             }
 

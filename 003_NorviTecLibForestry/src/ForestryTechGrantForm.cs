@@ -180,8 +180,7 @@ namespace NorviTec.Lib.Forestry
 				,PageID = 1
 			});
 
-			// The pattern has no start anchor, so any text ending in six to eight digits matches.
-			// MaxLength 8 keeps the total length down.
+			// The whole value must be six to eight digits.
 			df.Items.Add(new DataItem()
 			{
 				Name = "f9"
@@ -192,7 +191,7 @@ namespace NorviTec.Lib.Forestry
 				,FontName = cfgFont
 				,FontSize = cfgFontSize
 				,BackColor = cfgColor
-				,Validation = "if(#FO, if( nt(this), true, ismatch(this, '\\d{6,8}$')), true)"
+				,Validation = "if(#FO, if( nt(this), true, ismatch(this, '^\\d{6,8}$')), true)"
 				,Hint = "Vyplňte IČ. Správný formát NNNNNNNN"
                 ,ReadOnly = "#PO"
 				,MaxLength = 8
@@ -425,7 +424,7 @@ namespace NorviTec.Lib.Forestry
                 , FontName = cfgFont
                 , FontSize = cfgFontSize
                 , BackColor = cfgColor
-                , Validation = "if( #PO, ismatch(this, '\\d{6,8}$'), true() )"
+                , Validation = "if( #PO, ismatch(this, '^\\d{6,8}$'), true() )"
                 , ReadOnly = "#FO"
                 , MaxLength = 8
                 , MultiLine = true
