@@ -79,6 +79,47 @@ namespace NorviTec.Tests
             }
         }
 
+        // An item with two control rows keeps each row's value through save and open.
+        [Fact]
+        public void ControlRowsComeBackFromTheSavedDocument()
+        {
+            Action<DataForm> twoRows = d => d.Items.First(x => x.Name == "meno").ControlRows = 2;
+            string xml;
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Sample, twoRows);
+                ui.SetValue(Item(ui, "meno"), "Jana", 0);
+                ui.SetValue(Item(ui, "meno"), "Eva", 1);
+                xml = ui.GetData();
+            }
+
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Sample, twoRows);
+                ui.SetData(xml);
+                Assert.Equal("Jana", ui.GetValue(Item(ui, "meno"), 0));
+                Assert.Equal("Eva", ui.GetValue(Item(ui, "meno"), 1));
+            }
+        }
+
+        // A page whose scan is missing still shows its fields and zooms; the picture keeps its size.
+        [Fact]
+        public void PageWithoutItsImageStillShowsItsFieldsAndZooms()
+        {
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Sample, d => d.Pages[2].ImageName = "neni.png");
+                ui.PageNext();
+                ui.PageNext();
+                Assert.Equal(3, ui.PageID);
+                Assert.Null(host.Picture.Image);
+                Assert.True(Ctl(ui, "podpis-poistnik").Visible);
+
+                ui.Zoom(0.5);
+                Assert.Equal(Convert.ToInt32(Item(ui, "podpis-poistnik").Location.X * 0.5), Ctl(ui, "podpis-poistnik").Left);
+            }
+        }
+
         [Fact]
         public void CheckingOneBoxOfAGroupClearsTheOthers()
         {
@@ -158,6 +199,31 @@ namespace NorviTec.Tests
                 Assert.Equal("zena;muz;prizvisko;meno;podpis-poisteny;podpis-poistnik", csv[0]);
                 Assert.Equal("0;0;\"Nováková; Jana\";;10,20 30,40;", csv[1]);
             }
+        }
+
+        // Long text in the PDF is cut into lines that fit: words keep their spaces, a newline ends
+        // a line, and the last word joins the line when it fits.
+        [Fact]
+        public void PdfTextIsCutIntoLinesThatFit()
+        {
+            using (var host = new TestEnv.Host())
+                TestEnv.Open(host, Sample).GetPdf();
+            var gr = PdfSharp.Drawing.XGraphics.FromPdfPage(new PdfSharp.Pdf.PdfDocument().AddPage());
+            var font = new PdfSharp.Drawing.XFont("Arial", 10);
+            var getLine = typeof(DataFormUI).Assembly.GetType("NorviTec.TokenStr").GetMethod("GetLine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Func<string, float, string[]> lines = (text, width) =>
+            {
+                var result = new List<string>();
+                var args = new object[] { gr, font, text, width, 5.0 };
+                while (!string.IsNullOrEmpty((string)args[2]))
+                    result.Add((string)getLine.Invoke(null, args));
+                return result.ToArray();
+            };
+            float wide = (float)gr.MeasureString("Jana Nováková Eva", font).Width + 1;
+
+            Assert.Equal(new[] { "Jana Nováková" }, lines("Jana Nováková", wide));
+            Assert.Equal(new[] { "Jana Nováková", "Eva" }, lines("Jana Nováková\nEva", wide));
+            Assert.Equal(new[] { "Jana", "Nováková", "Eva" }, lines("Jana Nováková\nEva", (float)gr.MeasureString("Nováková", font).Width + 1));
         }
 
         [Fact]

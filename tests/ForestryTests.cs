@@ -138,6 +138,76 @@ namespace NorviTec.Tests
             AssertRule(dt, "syrerel1xdt19(1)", "Neexistující klic identifikace");
         }
 
+        private static DataItem TableItem(DataForm d)
+        {
+            return d.Items.First(x => x.Name == "p3_tabulkaPolozek");
+        }
+
+        // A table item that is not a text box gets no column; new and copied rows, the recalc, the
+        // CSV and the PDF pass it by.
+        [Fact]
+        public void TableRowsAreAddedAndCopiedPastAnItemWithoutAColumn()
+        {
+            Logger.Clear();
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Lib + "F20190101A", d => TableItem(d).Table.Columns.Add(
+                    new DataItem { Name = "p3_znacka", ControlType = "System.Windows.Forms.CheckBox", Formula = "c(1)" }));
+                ui.PageID = 3;
+                var panel = (DataTablePanel)ui.FindControl("p3_tabulkaPolozek").Value.Value[0];
+                var grid = (DataGridView)panel.Controls[0];
+                panel.Rows[0]["p3_SLT"] = "3B";
+                grid.CurrentCell = grid[grid.Columns["p3_SLT"].Index, 0];
+
+                grid.ContextMenuStrip.Items[1].PerformClick();
+
+                Assert.Equal(2, panel.Rows.Count);
+                Assert.Equal("3B", panel.Rows[1]["p3_SLT"]);
+                Assert.Contains("3B", ui.GetDataCSV());
+                Assert.Equal(3, ui.GetPdf().PageCount);
+                Assert.True(Errors().Length == 0, Errors());
+            }
+        }
+
+        // In MultiLine mode every table of the form gets its own header and row lines.
+        [Fact]
+        public void MultiLineCsvHasTheLinesOfEveryTable()
+        {
+            using (var host = new TestEnv.Host())
+            {
+                DataFormUI ui = TestEnv.Open(host, Lib + "F20190101A", d =>
+                {
+                    d.CSVOptions |= DataForm.CSVOption.MultiLine;
+                    TableItem(d).ControlRows = 2;
+                });
+
+                string[] csv = ui.GetDataCSV().Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(new[] { "thead;p3_tabulkaPolozek_arr0", "trow;p3_tabulkaPolozek_arr0", "thead;p3_tabulkaPolozek_arr1", "trow;p3_tabulkaPolozek_arr1" },
+                    csv.Skip(2).Select(x => string.Join(";", x.Split(';').Take(2))));
+            }
+        }
+
+        // A summary section placed by Reduce moves up under a short table in the PDF, but its
+        // designed place stays for the next export.
+        [Fact]
+        public void ReducedSummaryKeepsItsDesignedPlaceForTheNextPdf()
+        {
+            using (var host = new TestEnv.Host())
+            {
+                DataPagePdfSection footer = null;
+                DataFormUI ui = TestEnv.Open(host, Lib + "F20190101A", d =>
+                {
+                    footer = d.Pages[2].PdfPage.Sections.Single(x => x.Name == "p3_footer");
+                    footer.LocationType = DataPagePdfSection.DataPagePdfSectionLocationType.Reduce;
+                });
+                var designed = footer.Location;
+
+                Assert.Equal(3, ui.GetPdf().PageCount);
+                Assert.Equal(designed, footer.Location);
+                Assert.Equal(3, ui.GetPdf().PageCount);
+            }
+        }
+
         private static void Invoke(object target, string method, object arg)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { arg.GetType() }, null)

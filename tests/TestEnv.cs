@@ -59,14 +59,16 @@ namespace NorviTec.Tests
 
         /// <summary>
         /// Builds the document as MainF.NewDoc does: the template's DataForm, its DataFormUI on the
-        /// host's panel and picture, the Validator context and the first recalculation.
+        /// host's panel and picture, the Validator context and the first recalculation. prepare
+        /// changes the template before its controls are made.
         /// </summary>
-        public static DataFormUI Open(Host host, string templateName, IHint hint = null, IDev dev = null)
+        public static DataFormUI Open(Host host, string templateName, Action<DataForm> prepare = null)
         {
             EnsureData();
             DataForm data = DataForm.GetDataForm(templateName);
+            if (prepare != null) prepare(data);
             Validator.SetContext(data);
-            var ui = new DataFormUI(data, host.Panel, host.Picture, hint ?? new NoHint(), dev);
+            var ui = new DataFormUI(data, host.Panel, host.Picture, new NoHint(), null);
             Validator.SetContext(ui);
             Validator.Recalc(new DataItem { Name = "OPEN_DONE" }, new TextBox(), true);
             ui.PageID = 1;

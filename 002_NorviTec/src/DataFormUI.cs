@@ -204,7 +204,7 @@ namespace NorviTec
 
         public KeyValuePair<DataItem, List<Control>>? FindControl(string itemName)
         {
-            return uis.FirstOrDefault(x => x.Key.Name == itemName);
+            return uis.Where(x => x.Key.Name == itemName).Select(x => (KeyValuePair<DataItem, List<Control>>?)x).FirstOrDefault();
         }
 
 
@@ -289,7 +289,7 @@ namespace NorviTec
                     
                 }
             }
-            else if (e.Control == true && e.KeyData == Keys.A)
+            else if (e.Control == true && e.KeyCode == Keys.A)
             {
                 if (sender is TextBox)
                 {
@@ -399,10 +399,13 @@ namespace NorviTec
                             Panel.Invalidate();
                         }
 
-                        // Picture.Image stays null if the page image was missing, and this sizing
-                        // would then throw.
-                        Picture.Width = Convert.ToInt32(Picture.Image.Width * zoom);
-                        Picture.Height = Convert.ToInt32(Picture.Image.Height * zoom);
+                        // Picture.Image stays null if the page image was missing; the picture then
+                        // keeps its size.
+                        if (Picture.Image != null)
+                        {
+                            Picture.Width = Convert.ToInt32(Picture.Image.Width * zoom);
+                            Picture.Height = Convert.ToInt32(Picture.Image.Height * zoom);
+                        }
                         break;
                     }
                 }
@@ -591,10 +594,9 @@ namespace NorviTec
                 {
                     if (c is DataTablePanel)
                     {
-                        // Because of short-circuiting, once one table reports a commit, the
-                        // remaining tables are not committed here. Only the first committing item
-                        // is recalculated.
-                        res = res || ((DataTablePanel)c).CommitRow();
+                        // Every table is committed. Only the first committing item is
+                        // recalculated.
+                        res = ((DataTablePanel)c).CommitRow() || res;
 
                         if (res == true && itm == null)
                         {
@@ -758,9 +760,8 @@ namespace NorviTec
                     if (itm.ControlRows > 1)
                     {
                         bodyItmCtrl = Utl.XmlAppend(data, bodyItm, "item-list-row");
-                        // The row attribute is set on the item-list node, not on each row, and
-                        // repeated writes leave only the last index.
-                        Utl.XmlAttrAdd(data, bodyItm, "row", ix.ToString());
+                        // Each row carries its index, which SetData selects it by.
+                        Utl.XmlAttrAdd(data, bodyItmCtrl, "row", ix.ToString());
                         ix++;
                     }
 
@@ -813,11 +814,10 @@ namespace NorviTec
                 foreach (Control c in kv.Value)
                 {
                     string sel = String.Empty;
-                    // Row selection depends on an item-list-row element having a row child or
-                    // attribute matching ix. The XPath [row=N] tests a child element named row.
+                    // Each control row is read from the item-list-row whose row attribute is ix.
                     if (kv.Value.Count > 1)
                     {
-                        sel = String.Format("item-list/item-list-row[row={0}]/", ix);
+                        sel = String.Format("item-list/item-list-row[@row={0}]/", ix++);
                     }
 
                     if (c is DataTablePanel)
@@ -914,16 +914,12 @@ namespace NorviTec
                         if (Data.CSVOptions.HasFlag(DataForm.CSVOption.MultiLine))
                         {
 
-                            // lineMulti is cleared for every table, so only the last table's lines
-                            // reach the output.
-                            lineMulti.Clear();
-                            
                             List<string> line = new List<string>();
 
                             // header
                             line.Add("thead");
                             line.Add(Utl.CsvValue(sep, fieldName));
-                            foreach (DataItem dcol in kv.Key.Table.Columns)
+                            foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
                             {
                                 line.Add(Utl.CsvValue(sep, dcol.Name));
                             }
@@ -941,7 +937,7 @@ namespace NorviTec
                                     line.Add("trow");
                                     line.Add(Utl.CsvValue(sep, fieldName));
 
-                                    foreach (DataItem dcol in kv.Key.Table.Columns)
+                                    foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
                                     {
                                         string val = r[dcol.Name].ToString();
                                         if (!String.IsNullOrWhiteSpace(Data.CSVPrefixWarning))
@@ -976,7 +972,7 @@ namespace NorviTec
                                 rxi++;
                                 Validator.SetCurrentRow(r);
 
-                                foreach (DataItem dcol in kv.Key.Table.Columns)
+                                foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
                                 {
                                     string val = r[dcol.Name].ToString();
 
@@ -1184,6 +1180,8 @@ namespace NorviTec
                         // only where the summary itself is placed.
                         renderedSections.Clear();
 
+                        if (grc != null)
+                            grc.Dispose();
                         grc = XGraphics.FromPdfPage(page);
 
                         PointF mult = new PointF(1.0f, 1.0f); 
@@ -1333,7 +1331,7 @@ namespace NorviTec
 
                                             int rowHeight = 0;
 
-                                            foreach (DataItem cl in tp.Table.Columns)
+                                            foreach (DataItem cl in tp.Table.Columns.Where(x => tp.Columns.Contains(x.Name)))
                                             {
                                                 string text = r[cl.Name].ToString(); 
 
@@ -1397,7 +1395,7 @@ namespace NorviTec
                                             locy.X = loc.X;
 
                                             szy.Height = rowHeight;
-                                            foreach (DataItem cl in tp.Table.Columns)
+                                            foreach (DataItem cl in tp.Table.Columns.Where(x => tp.Columns.Contains(x.Name)))
                                             {
                                                 szy.Width = cl.Size.Width;
                                                 RectangleF r2 = new RectangleF(Pt(mult, locy), Sz(mult, szy));
@@ -1449,15 +1447,12 @@ namespace NorviTec
                                                             // table ending at 800 with a summary designed at 950
                                                             // gives an offset of -150.
                                                             rs.OffsetY = tableTopY + sectY - sec.Location.Y;
-                                                            // This overwrites the section's stored location on
-                                                            // the shared DataPage. The moved position therefore
-                                                            // carries into any later render of the same page
-                                                            // object.
-                                                            sec.Location = new Point(sec.Location.X, tableTopY + sectY);
                                                         }
 
+                                                        // The section is drawn moved by OffsetY; its stored
+                                                        // location on the shared DataPage stays as designed.
                                                         renderedSections.Add(sec.Name, rs);
-                                                        PdfRenderSection(grc, img, mult, sec);
+                                                        PdfRenderSection(grc, img, mult, sec, rs.OffsetY);
                                                         sectY += sec.Size.Height;
                                                     }
                                                 }
@@ -1478,8 +1473,8 @@ namespace NorviTec
                 finally
                 {
                     // The image, loader and graphics are disposed per DataPage. grc is created
-                    // anew on each continuation pass and only the last one reaches this finally
-                    // block.
+                    // anew on each continuation pass, which disposes the previous one; the last
+                    // one is disposed here.
                     if (img != null)
                         img.Dispose();
                     if (iml != null)
@@ -1502,14 +1497,14 @@ namespace NorviTec
             return new XFont(familyName, emSize, style, opts);
         }
 
-        private void PdfRenderSection(XGraphics gr, XImage img, PointF mult, DataPagePdfSection sec)
+        private void PdfRenderSection(XGraphics gr, XImage img, PointF mult, DataPagePdfSection sec, int offsetY = 0)
         {
-            RectangleF recDraw = new RectangleF(Pt(mult, sec.Location), Sz(mult, sec.Size));
+            RectangleF recDraw = new RectangleF(Pt(mult, sec.Location, mult.Y * offsetY), Sz(mult, sec.Size));
 
             if (String.IsNullOrWhiteSpace(sec.ImageName))
             {
-                // The source rectangle is scaled by mult like the destination, so the same region
-                // of the background image is cropped and copied into place.
+                // The source rectangle is scaled by mult like the destination, so the section's
+                // designed region of the background image is cropped and copied into place.
                 RectangleF recSrc = new RectangleF(Pt(mult, sec.Location), Sz(mult, sec.Size));
                 gr.DrawImage(img, Xr(recDraw), Xr(recSrc), XGraphicsUnit.Point);
             }
@@ -1606,8 +1601,11 @@ namespace NorviTec
             panel.HorizontalScroll.Value = 0;
 
             Picture.SizeMode = PictureBoxSizeMode.StretchImage;
-            Picture.Width = Convert.ToInt32(Picture.Image.Width * zoom);
-            Picture.Height = Convert.ToInt32(Picture.Image.Height * zoom);
+            if (Picture.Image != null)
+            {
+                Picture.Width = Convert.ToInt32(Picture.Image.Width * zoom);
+                Picture.Height = Convert.ToInt32(Picture.Image.Height * zoom);
+            }
 
             foreach (KeyValuePair<DataItem, List<Control>> kv in uis)
             {

@@ -259,10 +259,10 @@ namespace NorviTec
 
             if (table == null) return;
 
-            // a formula default értékek beírása
+            // a formula default értékek beírása (only items that have a column in the table)
             foreach (DataItem ditem in table.Columns)
             {
-                if (!string.IsNullOrWhiteSpace(ditem.Formula))
+                if (!string.IsNullOrWhiteSpace(ditem.Formula) && dt.Columns.Contains(ditem.Name))
                 {
                     Validator.SetCurrentRow(e.Row);
                     try
@@ -559,8 +559,9 @@ namespace NorviTec
                     foreach (DataItem ditem in table.Columns)
                     {
                         // Only editable columns are copied. Read-only ones keep what TableNewRow's
-                        // formulas gave and are then recalculated.
-                        if (!ditem.IsReadOnly)
+                        // formulas gave and are then recalculated. Items with no column in the
+                        // table are skipped.
+                        if (!ditem.IsReadOnly && dt.Columns.Contains(ditem.Name))
                             drNew[ditem.Name] = dr[ditem.Name];
                     }
 

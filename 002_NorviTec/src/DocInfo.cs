@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using NorviTec;
 
@@ -32,11 +33,11 @@ namespace NorviTec {
     public void Save(XmlNode parent) {
       Utl.XmlAppend(parent.OwnerDocument, parent, "locked", Locked.ToString());
       Utl.XmlAppend(parent.OwnerDocument, parent, "creation-id", CreationID);
-      Utl.XmlAppend(parent.OwnerDocument, parent, "creation-datetime", CreationDateTime.ToString(DateTimeFormat));
+      Utl.XmlAppend(parent.OwnerDocument, parent, "creation-datetime", CreationDateTime.ToString(DateTimeFormat, CultureInfo.InvariantCulture));
       // sent-datetime is written only once the document has been sent; on load its absence gives
       // null.
       if(SentDateTime.HasValue) {
-        Utl.XmlAppend(parent.OwnerDocument, parent, "sent-datetime", SentDateTime.Value.ToString(DateTimeFormat));
+        Utl.XmlAppend(parent.OwnerDocument, parent, "sent-datetime", SentDateTime.Value.ToString(DateTimeFormat, CultureInfo.InvariantCulture));
       }
       Utl.XmlAppend(parent.OwnerDocument, parent, "display-name", DisplayName);
       Utl.XmlAppend(parent.OwnerDocument, parent, "display-description", DisplayDescription);
@@ -75,7 +76,7 @@ namespace NorviTec {
 
     private DateTime AsDateTime(string value) {
       try {
-        return DateTime.ParseExact(value, DateTimeFormat, null);
+        return DateTime.ParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture);
       }
       catch(Exception) {
         return DateTime.Now;
@@ -84,7 +85,7 @@ namespace NorviTec {
 
     private DateTime? AsDateTimeN(string value) {
       try {
-        return DateTime.ParseExact(value, DateTimeFormat, null);
+        return DateTime.ParseExact(value, DateTimeFormat, CultureInfo.InvariantCulture);
       }
       catch(Exception) {
         return null;

@@ -4,8 +4,8 @@ using log4net;
 
 namespace NorviTec {
   /// <summary>
-  /// Static log that keeps every event in memory for the UI and also passes it to log4net. The list
-  /// itself has no locking.
+  /// Static log that keeps every event in memory for the UI and also passes it to log4net. Events
+  /// are added and cleared under a lock, as they may come from several threads.
   /// </summary>
   public class Logger {
     private readonly static object locker = new object();
@@ -19,7 +19,7 @@ namespace NorviTec {
     public static int Count { get { return events.Count; } }
 
     public static void Clear() {
-      events.Clear();
+      lock(locker) events.Clear();
     }
 
     public static List<LoggerEvent> Events {
@@ -29,17 +29,17 @@ namespace NorviTec {
 
 
     public static void Error(string msg, Exception ex = null) {
-      events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Error, Msg = msg, Ex = ex });
+      lock(locker) events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Error, Msg = msg, Ex = ex });
       Error4(msg, ex);
     }
 
     public static void Warn(string msg) {
-      events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Warn, Msg = msg });
+      lock(locker) events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Warn, Msg = msg });
       Warn4(msg);
     }
 
     public static void Info(string msg) {
-      events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Info, Msg = msg });
+      lock(locker) events.Add(new LoggerEvent { Lvl = LoggerEvent.Level.Info, Msg = msg });
       Info4(msg);
     }
 

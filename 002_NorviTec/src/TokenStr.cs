@@ -27,22 +27,14 @@ namespace NorviTec
         if (string.IsNullOrWhiteSpace(value)) break;
 
         int idx = value.IndexOfAny(chars);
-        if (idx < 0) {
-          theEnd = true;
-          break;
-        }
+        // The last word has no separator after it; it is taken whole like any other token.
+        if (idx < 0) idx = value.Length;
         // Remembers the separator that ended the previous token, so it can be put back in front of
         // this one.
         char charEnd2 = charEnd;
-        charEnd = value[idx];
-        // A newline ends the line even if it is short; the text after it starts the next call.
-        if (charEnd == '\n') {
-          line += value.Substring(0, idx);
-          value = value.Substring(idx + 1); // odstranit do nového odstavce
-          return line;
-        }
+        charEnd = idx < value.Length ? value[idx] : ' ';
 
-        if (charEnd == ' ' || charEnd == '\t') {
+        if (charEnd == ' ' || charEnd == '\t' || charEnd == '\n') {
           tokenOriginal = value.Substring(0, idx);
         } else {
           tokenOriginal = value.Substring(0, idx + 1);
@@ -60,6 +52,12 @@ namespace NorviTec
           break;
         }
         line += tokenOriginal;
+
+        // A newline ends the line even if it is short; the text after it starts the next call.
+        if (charEnd == '\n') {
+          value = value.Substring(idx + 1); // odstranit do nového odstavce
+          return line;
+        }
 
         // A separator at the last position leaves nothing behind it.
         if (idx >= value.Length - 1) {
