@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using NorviTec.Cls;
@@ -53,6 +54,106 @@ namespace NorviTec.Tests
             var list = ManagedItemList.Load();
             list.RemoveAll(x => x.FilePath == path);
             list.Save();
+        }
+
+        private static object Call(MainF f, string method, params object[] args)
+        {
+            return typeof(MainF).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
+        }
+
+        private static T Field<T>(MainF f, string name)
+        {
+            return (T)typeof(MainF).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        /// <summary>
+        /// The main window as the program starts it, with the sample form open as New document
+        /// opens it.
+        /// </summary>
+        private static MainF StartWithSample()
+        {
+            TestEnv.EnsureData();
+            var f = new MainF();
+            f.Show();
+            Assert.True((bool)Call(f, "NewDoc", Sample, false));
+            return f;
+        }
+
+        [Fact]
+        public void Start_OpensTheDocumentNamedOnTheCommandLineInPlaceOfTheStartScreen()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (var host = new TestEnv.Host())
+                    File.WriteAllText(path, TestEnv.Open(host, Sample).GetData(), Encoding.UTF8);
+
+                using (var f = new MainF(path))
+                {
+                    f.Show();
+                    Assert.Contains(Path.GetFileName(path), f.Text);
+                    PictureBox page = Field<Panel>(f, "mainPanel").Controls.OfType<PictureBox>().Single();
+                    Assert.NotNull(page.Image);
+                    Assert.True(page.Controls.Count > 0);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void Check_ShowsTheErrorsAgainAfterTheirPanelWasClosed()
+        {
+            using (MainF f = StartWithSample())
+            {
+                var split = Field<SplitContainer>(f, "Split");
+                Call(f, "bCheck_Click", f, EventArgs.Empty);
+                Assert.False(split.Panel2Collapsed);
+
+                Call(f, "bCloseValidation_Click", f, EventArgs.Empty);
+                Assert.True(split.Panel2Collapsed);
+                Call(f, "bCheck_Click", f, EventArgs.Empty);
+                Assert.False(split.Panel2Collapsed);
+            }
+        }
+
+        [Fact]
+        public void MouseWheel_ScrollsThePageUpAndDown()
+        {
+            using (MainF f = StartWithSample())
+            {
+                var panel = Field<Panel>(f, "mainPanel");
+                panel.VerticalScroll.Value = 100;
+
+                Call(f, "mainPanel_MouseWheel", panel, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+                int up = panel.VerticalScroll.Value;
+                Assert.True(up < 100);
+                Call(f, "mainPanel_MouseWheel", panel, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+                Assert.True(panel.VerticalScroll.Value > up);
+            }
+        }
+
+        [Fact]
+        public void VersionCheck_ReadsVersionsWithSeveralDigits()
+        {
+            string path = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(path, "NorviTec [appverze:1.10.0.12]");
+                using (var f = new MainF())
+                {
+                    f.Show();
+                    var args = new object[] { true, new Uri(path).AbsoluteUri, "appverze", string.Empty, "1.9.0.0", null, null };
+                    Assert.Equal(false, Call(f, "CheckVersionInt", args));
+                    Assert.Equal("1.10.0.12", args[5]);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]

@@ -71,12 +71,12 @@ namespace NorviTec
 
 		private void mainPanel_MouseWheel(object sender, MouseEventArgs e)
 		{
-			// Only whole notches (Delta of at least 120) move the panel, and the result is clamped
-			// to the scrollbar range.
+			// Only whole notches (Delta of at least 120) move the panel, up for a positive Delta and
+			// down for a negative one, and the result is clamped to the scrollbar range.
 			if (DataUI != null && Math.Abs(e.Delta) >= 120 && mainPanel.VerticalScroll.Visible)
 			{
 				var linesToScroll = SystemInformation.MouseWheelScrollLines;
-				var res = mainPanel.VerticalScroll.Value + linesToScroll;
+				var res = mainPanel.VerticalScroll.Value - Math.Sign(e.Delta) * linesToScroll;
 				mainPanel.VerticalScroll.Value = Math.Max(mainPanel.VerticalScroll.Minimum, Math.Min(mainPanel.VerticalScroll.Maximum, res));
 			}
 		}
@@ -425,9 +425,8 @@ namespace NorviTec
 			}
 			else
 			{
-				// The panel is expanded only if it has no width yet; an open panel just receives
-				// the new lists.
-				if (Split.Panel2.Width == 0)
+				// A collapsed panel is expanded; an open panel just receives the new lists.
+				if (Split.Panel2Collapsed)
 				{
 					Split.Panel2Collapsed = false;
 				}
@@ -472,7 +471,7 @@ namespace NorviTec
 					if (il.IsReady)
 						pict.Load(il.ImagePath);
 				}
-				pict.Height = pict.Image.Height;
+				pict.Height = pict.Image != null ? pict.Image.Height : 0;
 			}
 			else
 				pict.Height = 0;
@@ -926,7 +925,7 @@ namespace NorviTec
 				Version vAct = new Version(verze);
 
 				string verzeXmlTag = string.Format(verzeStrFormat, modifier);
-				string sRgx = string.Format("\\[{0}:\\d\\.\\d\\.\\d\\.\\d\\]", Regex.Escape(verzeXmlTag));
+				string sRgx = string.Format("\\[{0}:\\d+\\.\\d+\\.\\d+\\.\\d+\\]", Regex.Escape(verzeXmlTag));
 
 				// Without a real check the method stops here, after the URL, tag and local version
 				// have been validated and parsed. No request is made, and the menu item is enabled
