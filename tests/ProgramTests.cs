@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using NorviTec.Cls;
 using NorviTec.Forms;
@@ -323,7 +325,14 @@ namespace NorviTec.Tests
             {
                 DataFormUI ui = TestEnv.Open(host, Sample);
                 ui.Lock();
-                DocInfo info = new DocInfo().Load(ui.GetData());
+                // Saved where the calendar is another, read back here.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+                string xml;
+                try { xml = ui.GetData(); }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
+                DocInfo info = new DocInfo().Load(xml);
+                Assert.Equal(ui.DocInfo.CreationDateTime.ToString("s"), info.CreationDateTime.ToString("s"));
 
                 using (var f = new DocInfoF("doc.xml", info))
                 {
