@@ -919,7 +919,7 @@ namespace NorviTec
                             // header
                             line.Add("thead");
                             line.Add(Utl.CsvValue(sep, fieldName));
-                            foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
+                            foreach (DataItem dcol in p.ColumnItems)
                             {
                                 line.Add(Utl.CsvValue(sep, dcol.Name));
                             }
@@ -937,7 +937,7 @@ namespace NorviTec
                                     line.Add("trow");
                                     line.Add(Utl.CsvValue(sep, fieldName));
 
-                                    foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
+                                    foreach (DataItem dcol in p.ColumnItems)
                                     {
                                         string val = r[dcol.Name].ToString();
                                         if (!String.IsNullOrWhiteSpace(Data.CSVPrefixWarning))
@@ -972,7 +972,7 @@ namespace NorviTec
                                 rxi++;
                                 Validator.SetCurrentRow(r);
 
-                                foreach (DataItem dcol in kv.Key.Table.Columns.Where(x => p.Columns.Contains(x.Name)))
+                                foreach (DataItem dcol in p.ColumnItems)
                                 {
                                     string val = r[dcol.Name].ToString();
 
@@ -1331,7 +1331,7 @@ namespace NorviTec
 
                                             int rowHeight = 0;
 
-                                            foreach (DataItem cl in tp.Table.Columns.Where(x => tp.Columns.Contains(x.Name)))
+                                            foreach (DataItem cl in tp.ColumnItems)
                                             {
                                                 string text = r[cl.Name].ToString(); 
 
@@ -1395,7 +1395,7 @@ namespace NorviTec
                                             locy.X = loc.X;
 
                                             szy.Height = rowHeight;
-                                            foreach (DataItem cl in tp.Table.Columns.Where(x => tp.Columns.Contains(x.Name)))
+                                            foreach (DataItem cl in tp.ColumnItems)
                                             {
                                                 szy.Width = cl.Size.Width;
                                                 RectangleF r2 = new RectangleF(Pt(mult, locy), Sz(mult, szy));

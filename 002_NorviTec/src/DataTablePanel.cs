@@ -259,10 +259,10 @@ namespace NorviTec
 
             if (table == null) return;
 
-            // a formula default értékek beírása (only items that have a column in the table)
-            foreach (DataItem ditem in table.Columns)
+            // a formula default értékek beírása
+            foreach (DataItem ditem in ColumnItems)
             {
-                if (!string.IsNullOrWhiteSpace(ditem.Formula) && dt.Columns.Contains(ditem.Name))
+                if (!string.IsNullOrWhiteSpace(ditem.Formula))
                 {
                     Validator.SetCurrentRow(e.Row);
                     try
@@ -556,12 +556,11 @@ namespace NorviTec
                     // State 0, so the copy is kept even if the user leaves it without edits.
                     drNew[DataTablePanel.RowState] = 0;
 
-                    foreach (DataItem ditem in table.Columns)
+                    foreach (DataItem ditem in ColumnItems)
                     {
                         // Only editable columns are copied. Read-only ones keep what TableNewRow's
-                        // formulas gave and are then recalculated. Items with no column in the
-                        // table are skipped.
-                        if (!ditem.IsReadOnly && dt.Columns.Contains(ditem.Name))
+                        // formulas gave and are then recalculated.
+                        if (!ditem.IsReadOnly)
                             drNew[ditem.Name] = dr[ditem.Name];
                     }
 
@@ -604,6 +603,10 @@ namespace NorviTec
         public DataRowCollection Rows { get { return dt.Rows; } }
         public DataColumnCollection Columns { get { return dt.Columns; } }
         public DataItemTable Table { get { return table; } }
+        /// <summary>
+        /// The table's items that have a column here; Init makes columns for TextBox items only.
+        /// </summary>
+        internal IEnumerable<DataItem> ColumnItems { get { return table.Columns.Where(x => dt.Columns.Contains(x.Name)); } }
         internal void Zoom(double zoom)
         {
             if (dgv != null)

@@ -1126,7 +1126,7 @@ namespace NorviTec
                 // if table control - calculate formulas for formula definitions inside this table
                 if (c is DataTablePanel && CurrentRow != null)
                 {
-                    foreach (DataItem citm in ((c as DataTablePanel).Table.Columns).Where(x => !string.IsNullOrWhiteSpace(x.Formula) && CurrentRow.Table.Columns.Contains(x.Name)))
+                    foreach (DataItem citm in (c as DataTablePanel).ColumnItems.Where(x => !string.IsNullOrWhiteSpace(x.Formula)))
                     {
                         string itmval = Evaluate("DataItem.Row.Recalc: " + citm.Name + "." + citm.Name, citm.Formula, "<ERR>");
 
@@ -1140,7 +1140,7 @@ namespace NorviTec
                     {
                         var pair = DataUI.FindControl(titm.Name);
                         DataTablePanel dtb = (DataTablePanel)pair.Value.Value[0];
-                        foreach (DataItem cup in titm.Table.Columns.Where(x => !string.IsNullOrWhiteSpace(x.Formula) && dtb.Columns.Contains(x.Name)))
+                        foreach (DataItem cup in dtb.ColumnItems.Where(x => !string.IsNullOrWhiteSpace(x.Formula)))
                         {
                             foreach (DataRow rw in dtb.Rows)
                             {
