@@ -160,8 +160,8 @@ namespace NorviTec
 			{
 				try
 				{
-					bool error;
-					var ty = NorviTec.DataForm.GetTypeFromTemplateName(tn, out error);
+					bool checkFile;
+					var ty = NorviTec.DataForm.GetTypeFromTemplateName(tn, out checkFile);
 					if (ty != null)
 					{
 						bool ret = false;
@@ -285,11 +285,10 @@ namespace NorviTec
 		{
 			DataItem di = new DataItem();
 			di.Name = "OPEN_DONE";
-			Control firstControl = new TextBox();
 
 			// Recalc receives a synthetic item named OPEN_DONE and a TextBox that is never shown.
 			// newDoc tells it whether the document was created or loaded.
-			Validator.Recalc(di, firstControl, newDoc);
+			Validator.Recalc(di, new TextBox(), newDoc);
 
 			// pro dev nastavi start page
 			if (Config.Dev && Config.DevStartPage > 0)
@@ -303,7 +302,7 @@ namespace NorviTec
 			{
 				// Rounds to the nearest 10 % step with Math.Round's default to-even rule: 75 gives
 				// 80, 65 gives 60, 104 gives 100.
-				int startZoom = 10 * Convert.ToInt32(Math.Round((double)Data.StartZoom / (double)10.0));
+				int startZoom = 10 * Convert.ToInt32(Math.Round((double)Data.StartZoom / 10.0));
 				string startZoomStr = startZoom.ToString() + " %";
 				bool found = false;
 				foreach (var item in miZoom.DropDownItems)
@@ -415,7 +414,7 @@ namespace NorviTec
 			if (DataUI == null)
 				return;
 
-			ValidationResult vr = Validate();
+			ValidationResult vr = ValidateDocument();
 
 			if (vr.CountAll == 0)
 			{
@@ -435,12 +434,11 @@ namespace NorviTec
 			}
 		}
 
-		private ValidationResult Validate()
+		private ValidationResult ValidateDocument()
 		{
 			using (var f = new SendDataF())
 			{
-				string doWhat = "VALIDATE";
-				f.InitProcess(DataUI, doWhat, null);
+				f.InitProcess(DataUI, "VALIDATE", null);
 				f.ShowDialog(this);
 
 				return new ValidationResult(f.ValidateData, f.ValidateSoftData);
@@ -480,8 +478,8 @@ namespace NorviTec
 
 			miZoom100.Checked = true;
 
-			oDlg.Filter = "Dokument (*.xml)|*.xml";
-			sDlg.Filter = "Dokument (*.xml)|*.xml";
+			oDlg.Filter = DataFormUI.FileFilterForm;
+			sDlg.Filter = DataFormUI.FileFilterForm;
 
 			lbVersion.Text = ResourceText.GetString(ResourceKey.Lbl_Version) + " " + Config.AssemblyVersion;
 
@@ -609,7 +607,7 @@ namespace NorviTec
 
 			if (Data.CheckResaveAllowed(fileName))
 			{
-				ValidationResult vr = Validate();
+				ValidationResult vr = ValidateDocument();
 
 				if (vr.CountErrors > 0)
 				{
@@ -629,7 +627,7 @@ namespace NorviTec
 				// the saved file.
 				DocInfo di = new DocInfo().Load(s);
 
-				sDlg.Filter = "Dokument (*.xml)|*.xml";
+				sDlg.Filter = DataFormUI.FileFilterForm;
 				string filename = "";
 				bool doSave = false;
 				// A document that already has a file is saved over it without a dialog; only a new
@@ -773,7 +771,7 @@ namespace NorviTec
 			if (DataUI == null)
 				return;
 
-			ValidationResult vr = Validate();
+			ValidationResult vr = ValidateDocument();
 
 			// Errors block the export unless the template allows saving with errors, in which case
 			// the user confirms. In Dev mode the block is only reported. Warnings ask for
@@ -804,7 +802,7 @@ namespace NorviTec
 			}
 
 			bool open = Config.AutoOpen;
-			sDlg.Filter = "PDF dokument (*.pdf)|*.pdf";
+			sDlg.Filter = DataFormUI.FileFilterPDF;
 			if (sDlg.ShowDialog() == DialogResult.OK)
 			{
 				try
@@ -942,7 +940,6 @@ namespace NorviTec
 					data = f.VerzeData;
 				}
 
-				Regex rg = new Regex(sRgx);
 				Match m = Regex.Match(data, sRgx);
 				if (!m.Success)
 					throw new ApplicationException(string.Format(ResourceText.GetString(ResourceKey.Err_VersionNotFound), verzeXmlTag, url));
@@ -1023,7 +1020,7 @@ namespace NorviTec
 				return;
 			}
 
-			ValidationResult vr = Validate();
+			ValidationResult vr = ValidateDocument();
 
 			if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.AllowInvalid) == NorviTec.DataForm.CSVOption.AllowInvalid)
 			{
@@ -1066,13 +1063,13 @@ namespace NorviTec
 				}
 				else
 				{
-					sDlg.Filter = "XML dokument (*.xml)|*.xml";
+					sDlg.Filter = DataFormUI.FileFilterXML;
 					extension = ".xml";
 				}
 			}
 			else
 			{
-				sDlg.Filter = "CSV dokument (*.csv)|*.csv";
+				sDlg.Filter = DataFormUI.FileFilterCSV;
 				extension = ".csv";
 			}
 
@@ -1140,11 +1137,11 @@ namespace NorviTec
 					filename = baseFileName + extension;
 					if ((Data.CSVOptions & NorviTec.DataForm.CSVOption.CSVEmbededInXml) != NorviTec.DataForm.CSVOption.None)
 					{
-						string fakDoc = DataUI.GetData();
+						string docXml = DataUI.GetData();
 						XmlDocument xml = new XmlDocument();
 						// With no resolver, the loader fetches no external DTD or entity.
 						xml.XmlResolver = null;
-						xml.LoadXml(fakDoc);
+						xml.LoadXml(docXml);
 
 						XmlElement el = xml.CreateElement("csvData");
 
@@ -1156,10 +1153,10 @@ namespace NorviTec
 						el.InnerText = data;
 						// The document must contain /document/body; csvData is inserted as its
 						// next sibling.
-						XmlNode an = xml.SelectSingleNode("/document/body");
-						an.ParentNode.InsertAfter(el, an);
-						fakDoc = xml.OuterXml;
-						File.WriteAllText(filename, fakDoc, Encoding.UTF8);
+						XmlNode bodyNode = xml.SelectSingleNode("/document/body");
+						bodyNode.ParentNode.InsertAfter(el, bodyNode);
+						docXml = xml.OuterXml;
+						File.WriteAllText(filename, docXml, Encoding.UTF8);
 					}
 					else
 					{
@@ -1236,7 +1233,7 @@ namespace NorviTec
 			if (DataUI != null)
 			{
 				// Converts percent to a scale factor: 50 becomes 0.5.
-				DataUI.Zoom((double)zoom / (double)100.0f);
+				DataUI.Zoom((double)zoom / 100.0);
 			}
 		}
 
@@ -1273,8 +1270,7 @@ namespace NorviTec
 			ToolStripMenuItem tsmi = sender as ToolStripMenuItem;
 			if (tsmi == null)
 				return;
-			int z = Convert.ToInt32(tsmi.Text.Substring(0, tsmi.Text.IndexOf(' ')));
-			SetZoomMenu(z);
+			SetZoomMenu(Convert.ToInt32(tsmi.Text.Substring(0, tsmi.Text.IndexOf(' '))));
 		}
 
 		private void miContent_Click(object sender, EventArgs e)
