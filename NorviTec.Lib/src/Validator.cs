@@ -163,15 +163,15 @@ namespace NorviTec
                         string invalid = ResourceText.GetString(ResourceKey.Fld_Invalid);
                         string desc = string.IsNullOrWhiteSpace(itm.FriendlyName) ? itm.Name : itm.FriendlyName;
 
-                        DataTablePanel dint = null;
-                        int ondomain = itm.PageID;
+                        DataTablePanel tablePanel = null;
+                        int pageID = itm.PageID;
 
                         // Determine table item are we in during form validation
-                        if (ondomain == 0 && control is DataTablePanel)
+                        if (pageID == 0 && control is DataTablePanel)
                         {
-                            dint = control as DataTablePanel;
+                            tablePanel = control as DataTablePanel;
                             var itemPair = DataUI.FindSender(control);
-                            if (itemPair != null) ondomain = itemPair.Value.Key.PageID;
+                            if (itemPair != null) pageID = itemPair.Value.Key.PageID;
                         }
 
 
@@ -197,12 +197,12 @@ namespace NorviTec
                         // the soft suffix is added to it.
                         string msgerr_gui = msgerr;
 
-                        if (ondomain > 0) msgerr += string.Format(" {0}: {1}", ResourceText.GetString(ResourceKey.Lbl_PageNum), ondomain);
+                        if (pageID > 0) msgerr += string.Format(" {0}: {1}", ResourceText.GetString(ResourceKey.Lbl_PageNum), pageID);
 
                         int rowndx = -1;
-                        if (CurrentRow != null && dint != null)
+                        if (CurrentRow != null && tablePanel != null)
                         {
-                            rowndx = dint.GetRowIndex(CurrentRow);
+                            rowndx = tablePanel.GetRowIndex(CurrentRow);
                             if (rowndx >= 0)
                             {
                                 // The row number in the message is 1-based.
@@ -212,7 +212,7 @@ namespace NorviTec
                             }
                         }
 
-                        return new ValidationError(control, validationString, msgerr, ondomain, rowndx);
+                        return new ValidationError(control, validationString, msgerr, pageID, rowndx);
                     }
                 }
             }
@@ -239,7 +239,7 @@ namespace NorviTec
 
             if (string.IsNullOrWhiteSpace(formula)) return defValue;
             // The default passed in is "1"/"0", so a failed evaluation maps back to defValue.
-            string evalresult = (Evaluate(source, formula, defValue ? "1" : "0") ?? string.Empty).Trim().ToLower();
+            string evalresult = (Evaluate(source, formula, defValue ? ValueTrue : ValueFalse) ?? string.Empty).Trim().ToLower();
 
             switch (evalresult)
             {
@@ -342,8 +342,7 @@ namespace NorviTec
                     case "c":
 
                         // const string
-                        string constVal = pars;
-                        return constVal;
+                        return pars;
 
                     case "s":
 
@@ -357,8 +356,7 @@ namespace NorviTec
                         DataForm.RuntimeProp rt;
                         if (Enum.TryParse(parms[0], out rt))
                         {
-                            string rt_res = Data.GetRuntime(rt);
-                            return rt_res;
+                            return Data.GetRuntime(rt);
                         }
                         else throw new ApplicationException("Invalid runtime property: " + parms[0]);
 
@@ -420,7 +418,7 @@ namespace NorviTec
                         // (first param) > (second param)
 
                         parms = GetParams(source, fnName, pars, 2);
-                        int rndx = 0;
+                        int numIdx = 0;
                         double[] nums = new double[2];
                         foreach (string s in parms)
                         {
@@ -430,11 +428,11 @@ namespace NorviTec
                             {
                                 return RESULT_FALSE;
                             }
-                            if (!double.TryParse(s, out nums[rndx]))
+                            if (!double.TryParse(s, out nums[numIdx]))
                             {
                                 return RESULT_FALSE;
                             }
-                            rndx++;
+                            numIdx++;
                         }
                         if (nums[0] > nums[1]) return RESULT_TRUE;
                         return RESULT_FALSE;
@@ -443,7 +441,7 @@ namespace NorviTec
 
                         // (first param) < (second param)
                         parms = GetParams(source, fnName, pars, 2);
-                        rndx = 0;
+                        numIdx = 0;
                         nums = new double[2];
                         foreach (string s in parms)
                         {
@@ -451,11 +449,11 @@ namespace NorviTec
                             {
                                 return RESULT_FALSE;
                             }
-                            if (!double.TryParse(s, out nums[rndx]))
+                            if (!double.TryParse(s, out nums[numIdx]))
                             {
                                 return RESULT_FALSE;
                             }
-                            rndx++;
+                            numIdx++;
                         }
                         if (nums[0] < nums[1]) return RESULT_TRUE;
                         return RESULT_FALSE;
@@ -522,8 +520,7 @@ namespace NorviTec
                         }
                     case "isdate":
                         parms = GetParams(source, fnName, pars, 1);
-                        var match = Regex.IsMatch(parms[0], @"^\d{1,2}\.\d{1,2}\.\d{4}$");
-                        if (!match) return RESULT_FALSE;
+                        if (!Regex.IsMatch(parms[0], @"^\d{1,2}\.\d{1,2}\.\d{4}$")) return RESULT_FALSE;
                         DateTime dti;
                         if (DateTime.TryParseExact(parms[0], "d.M.yyyy", null, System.Globalization.DateTimeStyles.None, out dti))
                         {
@@ -533,8 +530,7 @@ namespace NorviTec
 
                     case "ismatch":
                         parms = GetParams(source, fnName, pars, 2);
-                        var matchpm = Regex.IsMatch(parms[0], parms[1]);
-                        if (matchpm) return RESULT_TRUE;
+                        if (Regex.IsMatch(parms[0], parms[1])) return RESULT_TRUE;
                         else return RESULT_FALSE;
 
                     case "true":
@@ -635,19 +631,19 @@ namespace NorviTec
                         {
                             return string.Empty; // not found
                         }
-                        int nt = lst.ListColumns.IndexOf(parms[2]);
-                        if (nt < 0)
+                        int colIdx = lst.ListColumns.IndexOf(parms[2]);
+                        if (colIdx < 0)
                         {
                             throw new ApplicationException("Column in DataList not found: " + parms[0] + " / " + parms[2]);
                         }
-                        return data_row.GetValue(nt);
+                        return data_row.GetValue(colIdx);
 
                     case "specPrum":
 
                         parms = GetParams(source, fnName, pars, -1, 2);
                         try
                         {
-                            double soucet = 0;
+                            double prumer = 0;
                             int poc_nul = 0;
 
                             // Only the first five parameters count toward the average. Any empty
@@ -701,8 +697,8 @@ namespace NorviTec
 
                             // With five zeros no branch runs, every value stays in the array and
                             // the mean is 0, so the result is "0" just as on failure.
-                            if (polesms.Length != 0) soucet = polesms.Sum() / polesms.Length;
-                            return soucet.ToString();
+                            if (polesms.Length != 0) prumer = polesms.Sum() / polesms.Length;
+                            return prumer.ToString();
 
                         }
                         catch (Exception)
@@ -715,15 +711,15 @@ namespace NorviTec
                         parms = GetParams(source, fnName, pars, -1, 2);
                         try
                         {
-                            double tam = 1;
+                            double result = 1;
                             foreach (string s in parms)
                             {
                                 if (string.IsNullOrWhiteSpace(s)) return RESULT_FALSE;
                                 double num;
                                 if (!double.TryParse(s, out num)) return RESULT_FALSE;
-                                tam = tam * num;
+                                result = result * num;
                             }
-                            return Convert.ToString(tam);
+                            return Convert.ToString(result);
                         }
                         catch (Exception)
                         {
@@ -735,15 +731,15 @@ namespace NorviTec
                         parms = GetParams(source, fnName, pars, -1, 2);
                         try
                         {
-                            double tam = 0;
+                            double result = 0;
                             foreach (string s in parms)
                             {
                                 if (string.IsNullOrWhiteSpace(s)) return RESULT_FALSE;
                                 double num;
                                 if (!double.TryParse(s, out num)) return RESULT_FALSE;
-                                tam = tam + num;
+                                result = result + num;
                             }
-                            return Convert.ToString(tam);
+                            return Convert.ToString(result);
                         }
                         catch (Exception)
                         {
@@ -755,8 +751,8 @@ namespace NorviTec
                         parms = GetParams(source, fnName, pars, -1, 2);
                         try
                         {
-                            double tam = 0;
-                            int of = 0;
+                            double result = 0;
+                            int operandCount = 0;
 
                             foreach (string s in parms)
                             {
@@ -766,17 +762,17 @@ namespace NorviTec
                                 // Any zero operand, even the first, gives "0" rather than
                                 // infinity. Division runs left to right: divi(100, 5, 2) = 10.
                                 if (num == 0) return RESULT_FALSE;
-                                if (of == 0)
+                                if (operandCount == 0)
                                 {
-                                    tam = num;
-                                    of++;
+                                    result = num;
+                                    operandCount++;
                                 }
                                 else
                                 {
-                                    tam = tam / num;
+                                    result = result / num;
                                 }
                             }
-                            return Convert.ToString(tam);
+                            return Convert.ToString(result);
                         }
                         catch (Exception)
                         {
@@ -788,25 +784,25 @@ namespace NorviTec
                         parms = GetParams(source, fnName, pars, -1, 2);
                         try
                         {
-                            double tam = 0;
-                            int of = 0;
+                            double result = 0;
+                            int operandCount = 0;
 
                             foreach (string s in parms)
                             {
                                 if (string.IsNullOrWhiteSpace(s)) return RESULT_FALSE;
                                 double num;
                                 if (!double.TryParse(s, out num)) return RESULT_FALSE;
-                                if (of == 0)
+                                if (operandCount == 0)
                                 {
-                                    tam = num;
-                                    of++;
+                                    result = num;
+                                    operandCount++;
                                 }
                                 else
                                 {
-                                    tam = tam - num;
+                                    result = result - num;
                                 }
                             }
-                            return Convert.ToString(tam);
+                            return Convert.ToString(result);
                         }
                         catch (Exception)
                         {
@@ -820,17 +816,17 @@ namespace NorviTec
                         // Parameters stay unevaluated: the first is a table name and the second a
                         // formula evaluated once for each row.
                         parms = GetParams(source, fnName, pars, 2, -1, -1, false);
-                        var dipr = DataUI.FindControl(parms[0]);
-                        if (dipr == null) throw new ApplicationException("DataItemTable not found, name: " + parms[0]);
+                        var pair = DataUI.FindControl(parms[0]);
+                        if (pair == null) throw new ApplicationException("DataItemTable not found, name: " + parms[0]);
                         // The first control of the found pair is taken to be the table panel. If
                         // it is not one, the cast yields null and the loop throws, which the outer
                         // catch turns into defValue.
-                        var tabsum = dipr.Value.Value[0] as DataTablePanel;
+                        var tablePanel = pair.Value.Value[0] as DataTablePanel;
 
                         double retsum = 0;
 
                         int rowndx_ = 0;
-                        foreach (DataRow rw in tabsum.Rows)
+                        foreach (DataRow rw in tablePanel.Rows)
                         {
                             double tmpsum;
 
@@ -959,16 +955,16 @@ namespace NorviTec
                     case "ceil":
 
                         parms = GetParams(source, fnName, pars, 1);
-                        double intput;
-                        if (string.IsNullOrWhiteSpace(parms[0]) || !double.TryParse(parms[0], out intput)) return string.Empty;
-                        return Convert.ToString(Math.Ceiling(intput));
+                        double valueCeil;
+                        if (string.IsNullOrWhiteSpace(parms[0]) || !double.TryParse(parms[0], out valueCeil)) return string.Empty;
+                        return Convert.ToString(Math.Ceiling(valueCeil));
 
                     case "floor":
 
                         parms = GetParams(source, fnName, pars, 1);
-                        double ft;
-                        if (string.IsNullOrWhiteSpace(parms[0]) || !double.TryParse(parms[0], out ft)) return string.Empty;
-                        return Convert.ToString(Math.Floor(ft));
+                        double valueFloor;
+                        if (string.IsNullOrWhiteSpace(parms[0]) || !double.TryParse(parms[0], out valueFloor)) return string.Empty;
+                        return Convert.ToString(Math.Floor(valueFloor));
 
                 }
 
@@ -1140,15 +1136,15 @@ namespace NorviTec
                     {
                         var pair = DataUI.FindControl(titm.Name);
                         DataTablePanel dtb = (DataTablePanel)pair.Value.Value[0];
-                        foreach (DataItem cup in dtb.ColumnItems.Where(x => !string.IsNullOrWhiteSpace(x.Formula)))
+                        foreach (DataItem citm in dtb.ColumnItems.Where(x => !string.IsNullOrWhiteSpace(x.Formula)))
                         {
                             foreach (DataRow rw in dtb.Rows)
                             {
                                 try
                                 {
                                     CurrentRow = rw;
-                                    string itmval = Evaluate("DataItem.AllRows.Recalc: " + cup.Name + "." + cup.Name, cup.Formula, "<ERR>");
-                                    rw[cup.Name] = itmval;
+                                    string itmval = Evaluate("DataItem.AllRows.Recalc: " + citm.Name + "." + citm.Name, citm.Formula, "<ERR>");
+                                    rw[citm.Name] = itmval;
                                 }
                                 catch (Exception xe)
                                 {
@@ -1176,9 +1172,7 @@ namespace NorviTec
                     foreach (DataItem itm in Data.Items.Where(x => !string.IsNullOrWhiteSpace(x.FormulaForInit)))
                     {
                         Logger.Debug4("Recalc - item (init): " + itm.Name);
-                        string tval;
-                        tval = Evaluate("DataItem.Recalc (init): " + itm.Name, itm.FormulaForInit, "<ERR>");
-                        DataUI.SetValue(itm, tval);
+                        DataUI.SetValue(itm, Evaluate("DataItem.Recalc (init): " + itm.Name, itm.FormulaForInit, "<ERR>"));
                     }
                 }
 
