@@ -315,8 +315,8 @@ namespace NorviTec {
     /// <summary>
     /// Runtime values are keyed by the enum name, e.g. "PageNum".
     /// </summary>
-    public void SetRuntime(RuntimeProp namep, string value) {
-      string name = namep.ToString();
+    public void SetRuntime(RuntimeProp prop, string value) {
+      string name = prop.ToString();
       DataProperty pr = Runtime.FirstOrDefault(x => x.Name == name);
       if (pr != null) {
         pr.Value = value;
@@ -325,8 +325,8 @@ namespace NorviTec {
         Runtime.Add(pr);
       }
     }
-    internal string GetRuntime(RuntimeProp namep) {
-      string name = namep.ToString();
+    internal string GetRuntime(RuntimeProp prop) {
+      string name = prop.ToString();
       DataProperty pr = Runtime.FirstOrDefault(x => x.Name == name);
       if (pr != null) {
         return pr.Value;

@@ -151,12 +151,9 @@ namespace NorviTec
 
         private void SetReadOnly(DataItem itm, Control c, bool readOnly, bool invalidValue = false, bool invalidSoftValue = false)
         {
-            System.Drawing.Color bcklr = invalidValue == true ? GetErrorColor(readOnly) :
+            c.BackColor = invalidValue == true ? GetErrorColor(readOnly) :
                 invalidSoftValue == true ? GetWarnColor(readOnly) :
                 GetBackColor(itm.BackColor, readOnly);
-                
-                
-            c.BackColor = bcklr;
 
             if (c is TextBox)
             {
@@ -166,8 +163,7 @@ namespace NorviTec
             }
             else if (c is CheckBox)
             {
-                CheckBox cb = (CheckBox)c;
-                cb.Enabled = !readOnly;
+                c.Enabled = !readOnly;
             }
             else if (c is SignPanel)
             {
@@ -185,8 +181,6 @@ namespace NorviTec
 
         public KeyValuePair<DataItem, List<Control>>? FindSender(object sender)
         {
-            KeyValuePair<DataItem, List<Control>>? res = null;
-
             foreach (KeyValuePair<DataItem, List<Control>> kv in uis)
             {
                 foreach (Control c in kv.Value)
@@ -198,7 +192,7 @@ namespace NorviTec
                 }
             }
 
-            return res;
+            return null;
         }
 
 
@@ -782,8 +776,7 @@ namespace NorviTec
                     }
                     else
                     {
-                        string val = Validator.GetValue(itm, c, true);
-                        Utl.XmlAppend(data, bodyItmCtrl, itm.Name, val);
+                        Utl.XmlAppend(data, bodyItmCtrl, itm.Name, Validator.GetValue(itm, c, true));
                     }
                 }
             }
@@ -802,8 +795,7 @@ namespace NorviTec
             nl = doc.SelectNodes("/document/props/*");
             foreach (XmlNode n in nl)
             {
-                string val = n.InnerText;
-                Data.SetProperty(n.LocalName, val);
+                Data.SetProperty(n.LocalName, n.InnerText);
             }
 
             foreach (KeyValuePair<DataItem, List<Control>> kv in uis)
@@ -894,16 +886,16 @@ namespace NorviTec
             foreach (KeyValuePair<DataItem, List<Control>> kv in uis)
             {
                 DataItem itm = kv.Key;
-                string itmFrm = "{0}";
+                string fieldNameFormat = "{0}";
                 if (itm.ControlRows > 1)
                 {
-                    itmFrm = "{0}_arr{1}";
+                    fieldNameFormat = "{0}_arr{1}";
                 }
 
                 int ix = 0;
                 foreach (Control c in kv.Value)
                 {
-                    string fieldName = String.Format(itmFrm, kv.Key.Name, ix);
+                    string fieldName = String.Format(fieldNameFormat, kv.Key.Name, ix);
                     ix++;
 
                     if (c is DataTablePanel)
@@ -963,13 +955,13 @@ namespace NorviTec
                             // In single-line mode each table flattens into one column per cell,
                             // plus a row count. Row indexes start at 1, for example
                             // "items:radek[1]:qty".
-                            string qx = String.Format("{0}:radek:pocet", fieldName);
-                            Utl.CsvAddFormValue(sep, lineName, lineValue, qx, p.Rows.Count.ToString());
-                            string qxf = "{0}:radek[{1}]:{2}";
-                            int rxi = 0;
+                            string header = String.Format("{0}:radek:pocet", fieldName);
+                            Utl.CsvAddFormValue(sep, lineName, lineValue, header, p.Rows.Count.ToString());
+                            string headerFormat = "{0}:radek[{1}]:{2}";
+                            int rowNum = 0;
                             foreach (DataRow r in p.Rows)
                             {
-                                rxi++;
+                                rowNum++;
                                 Validator.SetCurrentRow(r);
 
                                 foreach (DataItem dcol in p.ColumnItems)
@@ -980,8 +972,8 @@ namespace NorviTec
                                         if (Validator.Validate(dcol, c, true) != null)
                                             val = Data.CSVPrefixWarning + val;
 
-                                    qx = String.Format(qxf, fieldName, rxi, dcol.Name);
-                                    Utl.CsvAddFormValue(sep, lineName, lineValue, qx, val);
+                                    header = String.Format(headerFormat, fieldName, rowNum, dcol.Name);
+                                    Utl.CsvAddFormValue(sep, lineName, lineValue, header, val);
                                 }
                             }
                             // The continue inside try still runs finally, which resets the current
@@ -1000,7 +992,7 @@ namespace NorviTec
                         if (Validator.Validate(itm, c, true) != null)
                             value = Data.CSVPrefixWarning + value;
 
-                    Utl.CsvAddFormValue(";", lineName, lineValue, fieldName, value);
+                    Utl.CsvAddFormValue(sep, lineName, lineValue, fieldName, value);
                 }
             }
 
@@ -1386,9 +1378,9 @@ namespace NorviTec
                                                 // MaxHeight stay in image pixels. For example, 30
                                                 // points of text plus padding at mult.Y 0.5 gives a
                                                 // row height of 60.
-                                                int hx = Convert.ToInt32(Math.Ceiling((size.Height + padding) / mult.Y));
-                                                if (hx > rowHeight)
-                                                    rowHeight = hx;
+                                                int cellHeight = Convert.ToInt32(Math.Ceiling((size.Height + padding) / mult.Y));
+                                                if (cellHeight > rowHeight)
+                                                    rowHeight = cellHeight;
                                                 locy.X = locy.X + cl.Size.Width;
                                             }
 
@@ -1493,8 +1485,7 @@ namespace NorviTec
         private XFont GetXFont(string familyName, double emSize)
         {
             XPdfFontOptions opts = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Always);
-            XFontStyleEx style = XFontStyleEx.Regular;
-            return new XFont(familyName, emSize, style, opts);
+            return new XFont(familyName, emSize, XFontStyleEx.Regular, opts);
         }
 
         private void PdfRenderSection(XGraphics gr, XImage img, PointF mult, DataPagePdfSection sec, int offsetY = 0)
@@ -1577,7 +1568,7 @@ namespace NorviTec
                     }
                     else if (c is CheckBox)
                     {
-                        ((CheckBox)c).Enabled = !locked && !kv.Key.IsReadOnly;
+                        c.Enabled = !locked && !kv.Key.IsReadOnly;
                     }
                     else if (c is SignPanel)
                     {
@@ -1625,9 +1616,9 @@ namespace NorviTec
                     }
                     else if (c is DataTablePanel)
                     {
-                        DataTablePanel tb = (DataTablePanel)c;
-                        tb.Font = new Font(tb.Font.FontFamily, Convert.ToSingle(kv.Key.FontSize * zoom));
-                        tb.Zoom(zoom);
+                        DataTablePanel tp = (DataTablePanel)c;
+                        tp.Font = new Font(tp.Font.FontFamily, Convert.ToSingle(kv.Key.FontSize * zoom));
+                        tp.Zoom(zoom);
                     }
 
                     offsetY = offsetY + kv.Key.ControlRowOffset;

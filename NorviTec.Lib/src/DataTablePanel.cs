@@ -188,8 +188,7 @@ namespace NorviTec
                                 {
                                     try
                                     {
-                                        object val = dtSrcRow[ActColumn.DataPropertyName];
-                                        drv[ActColumn.DataPropertyName] = val;
+                                        drv[ActColumn.DataPropertyName] = dtSrcRow[ActColumn.DataPropertyName];
                                         // A copied value counts as an edit, so the row loses
                                         // Unmodified and is no longer removed when left.
                                         rowState = rowState & ~(int)RowStateE.Unmodified;
@@ -305,18 +304,18 @@ namespace NorviTec
             dgv.AllowUserToAddRows = false;
             dgv.StandardTab = false;
 
-            DataGridViewTextBoxCell c = new DataGridViewTextBoxCell();
-            DataGridViewTextBoxCell c2 = new DataGridViewTextBoxCell();
-            c.Style.WrapMode = DataGridViewTriState.True;
-            c.Style.Alignment = DataGridViewContentAlignment.TopLeft;
-            c2.Style.Alignment = DataGridViewContentAlignment.TopRight;
-            c2.Style.WrapMode = DataGridViewTriState.True;
+            DataGridViewTextBoxCell cellLeft = new DataGridViewTextBoxCell();
+            DataGridViewTextBoxCell cellRight = new DataGridViewTextBoxCell();
+            cellLeft.Style.WrapMode = DataGridViewTriState.True;
+            cellLeft.Style.Alignment = DataGridViewContentAlignment.TopLeft;
+            cellRight.Style.Alignment = DataGridViewContentAlignment.TopRight;
+            cellRight.Style.WrapMode = DataGridViewTriState.True;
 
-            DataGridViewTextBoxCell c3 = new DataGridViewTextBoxCell();
-            DataGridViewTextBoxCell c4 = new DataGridViewTextBoxCell();
-            c3.Style.BackColor = Config.ReadOnlyColor;
-            c4.Style.BackColor = Config.ReadOnlyColor;
-            c4.Style.Alignment = DataGridViewContentAlignment.TopRight;
+            DataGridViewTextBoxCell cellReadOnlyLeft = new DataGridViewTextBoxCell();
+            DataGridViewTextBoxCell cellReadOnlyRight = new DataGridViewTextBoxCell();
+            cellReadOnlyLeft.Style.BackColor = Config.ReadOnlyColor;
+            cellReadOnlyRight.Style.BackColor = Config.ReadOnlyColor;
+            cellReadOnlyRight.Style.Alignment = DataGridViewContentAlignment.TopRight;
 
             // RowKey and RowState get no grid column. With AutoGenerateColumns off they stay
             // hidden.
@@ -339,13 +338,14 @@ namespace NorviTec
                 {
                     col = new DataColumn() { ColumnName = ditem.Name, Caption = ditem.FriendlyName };
                     if (ditem.MaxLength > 0) col.MaxLength = ditem.MaxLength;
-                    DataGridViewCell dgvctb = null;
-                    // Four shared templates: c and c2 are editable, left and right aligned. c3 and
-                    // c4 are read-only, with the read-only colour.
-                    if (ro) dgvctb = ditem.AlignRight ? c4 : c3; else dgvctb = ditem.AlignRight ? c2 : c;
+                    DataGridViewCell cellTemplate = null;
+                    // Four shared templates: cellLeft and cellRight are editable, left and right
+                    // aligned. cellReadOnlyLeft and cellReadOnlyRight are read-only, with the
+                    // read-only colour.
+                    if (ro) cellTemplate = ditem.AlignRight ? cellReadOnlyRight : cellReadOnlyLeft; else cellTemplate = ditem.AlignRight ? cellRight : cellLeft;
                     gcol = new DataGridViewColumn()
                     {
-                        CellTemplate = dgvctb, DataPropertyName = ditem.Name, Name = ditem.Name,
+                        CellTemplate = cellTemplate, DataPropertyName = ditem.Name, Name = ditem.Name,
                         HeaderText = ditem.FriendlyName, Width = ditem.Size.Width, ReadOnly = ro
                     };
                 }
@@ -399,16 +399,12 @@ namespace NorviTec
                         DataItem di = table.Columns.FirstOrDefault(x => x.Name == col.DataPropertyName);
                         if (di != null && !di.IsReadOnly && !string.IsNullOrEmpty(di.ListID))
                         {
-                            string s = string.Empty;
-
                             Rectangle r = dgv.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
                             Point p = dgv.PointToScreen(r.Location);
 
-                            using (InSelectF frm = new InSelectF(s, this.dataUI, data, di, dgv, p, r.Height))
+                            using (InSelectF frm = new InSelectF(string.Empty, this.dataUI, data, di, dgv, p, r.Height))
                             {
-                                DialogResult dr = frm.ShowDialog();
-
-                                if (dr == DialogResult.OK)
+                                if (frm.ShowDialog() == DialogResult.OK)
                                 {
                                     // While editing, the text goes into the editor and is
                                     // committed the usual way. Otherwise the cell is marked dirty
@@ -516,8 +512,7 @@ namespace NorviTec
                             Validator.SetCurrentRow(null);
                             DataItem di1 = new DataItem();
                             di1.Name = "OPEN_DONE";
-                            Control ctrl = new TextBox();
-                            Validator.Recalc(di1, ctrl, false);
+                            Validator.Recalc(di1, new TextBox(), false);
                             dgv.Refresh();
                         }
                         catch (Exception ex)
@@ -571,8 +566,7 @@ namespace NorviTec
                         Validator.SetCurrentRow(drNew);
                         DataItem di1 = new DataItem();
                         di1.Name = "OPEN_DONE";
-                        Control ctrl = new TextBox();
-                        Validator.Recalc(di1, ctrl, false);
+                        Validator.Recalc(di1, new TextBox(), false);
                         dgv.Refresh();
                     }
                     catch (Exception ex)

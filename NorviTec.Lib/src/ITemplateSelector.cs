@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using M = System.Collections.Generic.Dictionary<string, string>;
 
 namespace NorviTec
 {
@@ -11,6 +10,6 @@ namespace NorviTec
         /// Takes a key-to-value map like the one Config.GetAvailDocs returns. It must assign
         /// filtered before returning.
         /// </summary>
-        bool PreselectTemplates(M docs, out List<string> filtered);
+        bool PreselectTemplates(Dictionary<string, string> docs, out List<string> filtered);
     }
 }

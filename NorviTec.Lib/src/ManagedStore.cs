@@ -38,8 +38,7 @@ namespace NorviTec
       IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForAssembly();
       if(load) {
         if(store.GetFileNames(storeFileName).Length == 0) {
-          ManagedItemList tmp = new ManagedItemList();
-          tmp.Save();
+          new ManagedItemList().Save();
         }
 
         return new IsolatedStorageFileStream(storeFileName, FileMode.Open, FileAccess.Read, store);

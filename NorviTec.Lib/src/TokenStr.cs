@@ -21,7 +21,7 @@ namespace NorviTec
       char[] chars = new char[] { ' ', '\t', '\n' };
       string line = string.Empty;
       string tokenOriginal;
-      bool theEnd = false;
+      bool overflow = false;
       char charEnd = ' ';
       while (true) {
         if (string.IsNullOrWhiteSpace(value)) break;
@@ -31,7 +31,7 @@ namespace NorviTec
         if (idx < 0) idx = value.Length;
         // Remembers the separator that ended the previous token, so it can be put back in front of
         // this one.
-        char charEnd2 = charEnd;
+        char prevCharEnd = charEnd;
         charEnd = idx < value.Length ? value[idx] : ' ';
 
         if (charEnd == ' ' || charEnd == '\t' || charEnd == '\n') {
@@ -42,13 +42,13 @@ namespace NorviTec
         // The first token on a line gets no leading separator, so lines never start with a space
         // or tab.
         if ((!string.IsNullOrEmpty(line))) {
-          if (charEnd2 == ' ' || charEnd2 == '\t') tokenOriginal = charEnd2.ToString() + tokenOriginal;
+          if (prevCharEnd == ' ' || prevCharEnd == '\t') tokenOriginal = prevCharEnd.ToString() + tokenOriginal;
         }
 
         var size = gr.MeasureString(line + tokenOriginal, f);
         // Stops before the token that would overflow; that token stays in value for the next line.
         if (size.Width > maxWidth) {
-          theEnd = true;
+          overflow = true;
           break;
         }
         line += tokenOriginal;
@@ -69,7 +69,7 @@ namespace NorviTec
 
       // When even one word is wider than maxWidth, breaks it by characters so each call still
       // consumes text and the caller cannot loop forever.
-      if (theEnd && string.IsNullOrWhiteSpace(line)) { // 1 slovo je široce moc
+      if (overflow && string.IsNullOrWhiteSpace(line)) { // 1 slovo je široce moc
         foreach (var c in value) {
           if (gr.MeasureString(line + c.ToString(), f).Width > maxWidth) {
             break;

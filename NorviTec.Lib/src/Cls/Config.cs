@@ -70,7 +70,7 @@ namespace NorviTec.Cls
 
         #region NorviTec
 
-        public static bool ComSpravceNoNoc => CfgBool("Com.SpravceNoDoc", false);
+        public static bool ComSpravceNoDoc => CfgBool("Com.SpravceNoDoc", false);
 
         /// <summary>
         /// Defaults to null, so callers get null when the key is absent.
