@@ -649,8 +649,8 @@ namespace NorviTec.Lib.Forestry
 		/// </summary>
 		private void AddLists(DataForm df)
 		{
-			df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-			df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+			df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+			df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
 			df.Lists.Add(DataList.Load("SLT", "F20181101/SLT.csv"));
 			df.Lists.Add(DataList.Load("Dreviny", "F20181101/DREVINY.csv"));
 			df.Lists.Add(DataList.Load("Identifikace", "F20181101/IdentifikaceA.csv"));

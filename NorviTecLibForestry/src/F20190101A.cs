@@ -332,8 +332,8 @@ namespace NorviTec.Lib.Forestry
 		  // Applicant types and ownership codes are built in code; the remaining lists load from
 		  // files next to the page images, and the Identifikace file must have the columns that
 		  // the table and formulas read by name.
-		  df.Lists.Add(DataList.LoadFromString("TypOsoby",syrerel_enums.TypOsoby()));
-		  df.Lists.Add(DataList.LoadFromString("KodVlastnictvi",syrerel_enums.KodVlastnictvi()));
+		  df.Lists.Add(DataList.LoadFromString("TypOsoby",SyrerelLists.TypOsoby()));
+		  df.Lists.Add(DataList.LoadFromString("KodVlastnictvi",SyrerelLists.KodVlastnictvi()));
 		  df.Lists.Add(DataList.Load("SLT","F20190101/SLT.csv"));
 		  df.Lists.Add(DataList.Load("Dreviny","F20190101/DREVINY.csv"));
 		  df.Lists.Add(DataList.Load("Identifikace","F20190101/IdentifikaceA.csv"));

@@ -1417,8 +1417,8 @@ namespace NorviTec.Lib.Forestry
         /// </summary>
         private void AddLists(DataForm df)
         {
-            df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+            df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
             df.Lists.Add(DataList.Load("SLT", "F20190101/SLT.csv"));
             df.Lists.Add(DataList.Load("Dreviny", "F20190101/DREVINY.csv"));
             // Identifikace supplies Kod, Popis, Hodnota, JednotkaPrimarni, JednotkaSekundarni and

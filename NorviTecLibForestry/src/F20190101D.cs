@@ -1289,8 +1289,8 @@ namespace NorviTec.Lib.Forestry
 
         private void AddLists(DataForm df)
         {
-            df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+            df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
             // The Identifikace list is loaded from a file and must contain the columns Kod, Popis,
             // Hodnota and JednotkaPrimarni, which are all referenced by the formulas. It also
             // needs one column per conditionally required table field, named exactly like that

@@ -290,14 +290,14 @@ namespace NorviTec.Lib.Forestry {
       /// exactly that name.
       /// </summary>
       private void AddLists( DataForm df ) {
-         df.Lists.Add( DataList.LoadFromString( "TypOsoby", syrerel_enums.TypOsoby() ) );
-         df.Lists.Add( DataList.LoadFromString( "KodZadatele", syrerel_enums.KodZadatele() ) );
-         df.Lists.Add( DataList.LoadFromString( "KodVlastnictvi", syrerel_enums.KodVlastnictvi() ) );
-         df.Lists.Add( DataList.LoadFromString( "SLT", syrerel_enums.SltCodeTable() ) );
-         df.Lists.Add( DataList.LoadFromString( "Dreviny", syrerel_enums.Dreviny() ) );
-         df.Lists.Add( DataList.LoadFromString( "MinPoctyMessage", syrerel_enums.ValidacniZpravy() ) );
-         df.Lists.Add( DataList.LoadFromString( "Identifikace", syrerel_enums.IdentifikaceB() ) );
-         df.Lists.Add( DataList.LoadFromString( "MinPocty", syrerel_enums.MinPoctyB() ) );
+         df.Lists.Add( DataList.LoadFromString( "TypOsoby", SyrerelLists.TypOsoby() ) );
+         df.Lists.Add( DataList.LoadFromString( "KodZadatele", SyrerelLists.KodZadatele() ) );
+         df.Lists.Add( DataList.LoadFromString( "KodVlastnictvi", SyrerelLists.KodVlastnictvi() ) );
+         df.Lists.Add( DataList.LoadFromString( "SLT", SyrerelLists.SltCodeTable() ) );
+         df.Lists.Add( DataList.LoadFromString( "Dreviny", SyrerelLists.Dreviny() ) );
+         df.Lists.Add( DataList.LoadFromString( "MinPoctyMessage", SyrerelLists.ValidacniZpravy() ) );
+         df.Lists.Add( DataList.LoadFromString( "Identifikace", SyrerelLists.IdentifikaceB() ) );
+         df.Lists.Add( DataList.LoadFromString( "MinPocty", SyrerelLists.MinPoctyB() ) );
       }
    }
 }

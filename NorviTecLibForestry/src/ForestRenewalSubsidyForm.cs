@@ -287,8 +287,8 @@ namespace NorviTec.Lib.Forestry {
         /// </summary>
         private void AddLists(DataForm df)
         {
-            df.Lists.Add(NorviTec.DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-            df.Lists.Add(NorviTec.DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+            df.Lists.Add(NorviTec.DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+            df.Lists.Add(NorviTec.DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
             df.Lists.Add(NorviTec.DataList.Load("SLT", "F20181101/SLT.csv"));
             df.Lists.Add(NorviTec.DataList.Load("Dreviny", "F20181101/DREVINY.csv"));
             df.Lists.Add(NorviTec.DataList.Load("Identifikace", "F20181101/IdentifikaceB.csv"));

@@ -206,8 +206,8 @@ namespace NorviTec.Lib.Forestry
 
         private void AddLists(DataForm df)
         {
-            df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+            df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
             df.Lists.Add(DataList.Load("Identifikace", "F20181101/IdentifikaceI.csv"));
         }
 

@@ -225,8 +225,8 @@ namespace       NorviTec.Lib.Forestry {
         }
 
         private void AddLists( DataForm df ) {
-            df.Lists.Add( DataList.LoadFromString( "TypOsoby", syrerel_enums.TypOsoby() ) );
-            df.Lists.Add( DataList.LoadFromString( "KodVlastnictvi", syrerel_enums.KodVlastnictvi() ) );
+            df.Lists.Add( DataList.LoadFromString( "TypOsoby", SyrerelLists.TypOsoby() ) );
+            df.Lists.Add( DataList.LoadFromString( "KodVlastnictvi", SyrerelLists.KodVlastnictvi() ) );
             // The Identifikace CSV must provide the Kod and Popis columns used for lookup and
             // display, Hodnota and JednotkaPrimarni for the rate and unit, and one column per
             // conditionally required table field, named exactly like that field.

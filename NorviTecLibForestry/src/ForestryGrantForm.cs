@@ -234,17 +234,17 @@ namespace NorviTec.Lib.Forestry {
             #region vyplní listy hodnot
             // The list names here are the ListID strings used above. A list missing here leaves
             // dropdowns and inlist() checks without values.
-            df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-            df.Lists.Add(DataList.LoadFromString("KodZadatele", syrerel_enums.KodZadatele()));
-            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
-            df.Lists.Add(DataList.LoadFromString("SLT", syrerel_enums.SltCodeTable()));
-            df.Lists.Add(DataList.LoadFromString("Dreviny", syrerel_enums.Dreviny()));
-            df.Lists.Add(DataList.LoadFromString("MinPoctyMessage", syrerel_enums.ValidacniZpravy()));
+            df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+            df.Lists.Add(DataList.LoadFromString("KodZadatele", SyrerelLists.KodZadatele()));
+            df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
+            df.Lists.Add(DataList.LoadFromString("SLT", SyrerelLists.SltCodeTable()));
+            df.Lists.Add(DataList.LoadFromString("Dreviny", SyrerelLists.Dreviny()));
+            df.Lists.Add(DataList.LoadFromString("MinPoctyMessage", SyrerelLists.ValidacniZpravy()));
             // The "Identifikace" list is the lookup table for formula "1", so its keys must be the
             // joined dt13b and dt13d codes.
-            df.Lists.Add(DataList.LoadFromString("Identifikace", syrerel_enums.IdentifikaceA()));
-            df.Lists.Add(DataList.LoadFromString("IdentifikaceB", syrerel_enums.IdentifikaceB() ));
-            df.Lists.Add(DataList.LoadFromString("IdentifikaceD", syrerel_enums.IdentifikaceD() ));
+            df.Lists.Add(DataList.LoadFromString("Identifikace", SyrerelLists.IdentifikaceA()));
+            df.Lists.Add(DataList.LoadFromString("IdentifikaceB", SyrerelLists.IdentifikaceB() ));
+            df.Lists.Add(DataList.LoadFromString("IdentifikaceD", SyrerelLists.IdentifikaceD() ));
             #endregion
 
             return df;

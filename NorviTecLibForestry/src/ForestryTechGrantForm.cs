@@ -1575,12 +1575,12 @@ namespace NorviTec.Lib.Forestry
 		/// </summary>
 		private void AddLists(DataForm df)
 		{
-			df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-			df.Lists.Add(DataList.LoadFromString("KodZadatele", syrerel_enums.KodZadatele()));
-			df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+			df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+			df.Lists.Add(DataList.LoadFromString("KodZadatele", SyrerelLists.KodZadatele()));
+			df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
 			// The annex measure lookup uses the D variant of the Identifikace data while keeping
 			// the list name "Identifikace" that all the formulas reference.
-			df.Lists.Add(DataList.LoadFromString("Identifikace", syrerel_enums.IdentifikaceD()));
+			df.Lists.Add(DataList.LoadFromString("Identifikace", SyrerelLists.IdentifikaceD()));
 		}
     }
 }

@@ -287,8 +287,8 @@ namespace NorviTec.Lib.Forestry
     /// </summary>
     private void AddLists(DataForm df)
     {
-      df.Lists.Add(DataList.LoadFromString("TypOsoby", syrerel_enums.TypOsoby()));
-      df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", syrerel_enums.KodVlastnictvi()));
+      df.Lists.Add(DataList.LoadFromString("TypOsoby", SyrerelLists.TypOsoby()));
+      df.Lists.Add(DataList.LoadFromString("KodVlastnictvi", SyrerelLists.KodVlastnictvi()));
 
       df.Lists.Add(DataList.Load("Identifikace", "F20190101/IdentifikaceI.csv"));
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace NorviTec.Lib.Forestry
 {
-    internal partial class syrerel_enums
+    internal partial class SyrerelLists
     {
         #region Tabulky s daty pro výpočty
 

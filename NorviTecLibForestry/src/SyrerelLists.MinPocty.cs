@@ -1,10 +1,5 @@
-using System.Security.Cryptography;
-using NorviTec.Cls.Test;
-using NorviTec.Cls;
-
-
 namespace NorviTec.Lib.Forestry {
-    partial class syrerel_enums
+    partial class SyrerelLists
     {
         /// <summary>
         /// Returns the message catalogue as text: a header line "Kod;Message", then one line per
