@@ -117,17 +117,17 @@ namespace NorviTec.Lib.Forestry
 
                     // Density is count per area, e.g. 3000 ks / 1.5 ha = 2000. A zero area gives
                     // infinity or NaN.
-                    double poradoveCislo = pocet / vymera;
+                    double hustota = pocet / vymera;
 
                     System.Diagnostics.Debug.WriteLine("minPocet = " + minPocet);
                     System.Diagnostics.Debug.WriteLine("maxPocet = " + maxPocet);
                     System.Diagnostics.Debug.WriteLine("pocet = " + pocet);
                     System.Diagnostics.Debug.WriteLine("vymera = " + vymera);
-                    System.Diagnostics.Debug.WriteLine("pocet/vymera = " + poradoveCislo);
+                    System.Diagnostics.Debug.WriteLine("pocet/vymera = " + hustota);
 
                     // The condition is written with negations so that NaN (0 ks on 0 ha) fails,
                     // since NaN compares false with both bounds.
-                    if (!(poradoveCislo >= minPocet) || !(poradoveCislo <= maxPocet))
+                    if (!(hustota >= minPocet) || !(hustota <= maxPocet))
                     {
                         return What(pars, "0", pocetMinMessageRow.GetValue(1));
                     }

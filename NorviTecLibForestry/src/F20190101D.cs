@@ -1223,8 +1223,8 @@ namespace NorviTec.Lib.Forestry
             // has no fixed size, so the item table can flow across several printed pages. Items
             // whose SectionName is p3_footer are drawn inside the footer region, which begins at y
             // 1843. That is why those items use coordinates beyond the table's 810 plus 1036.
-            DataPagePdf pageFooter = new DataPagePdf();
-            pageFooter.Sections.Add(new DataPagePdfSection
+            DataPagePdf pagePdf = new DataPagePdf();
+            pagePdf.Sections.Add(new DataPagePdfSection
             {
                 Name = "p3_header",
                 SectionType = DataPagePdfSection.DataPagePdfSectionType.PageHeader,
@@ -1233,14 +1233,14 @@ namespace NorviTec.Lib.Forestry
                 ImageName = "F20190101/3-d-ph.png"
             }
             );
-            pageFooter.Sections.Add(new DataPagePdfSection
+            pagePdf.Sections.Add(new DataPagePdfSection
             {
                 Name = "p3_data",
                 SectionType = DataPagePdfSection.DataPagePdfSectionType.Data
             }
             );
 
-            pageFooter.Sections.Add(new DataPagePdfSection
+            pagePdf.Sections.Add(new DataPagePdfSection
             {
                 Name = "p3_footer",
                 SectionType = DataPagePdfSection.DataPagePdfSectionType.DataSummary,
@@ -1260,7 +1260,7 @@ namespace NorviTec.Lib.Forestry
 		Landscape = true,
 		PageType = "p3", 
 		AllowNew = true,
-		PdfPage = pageFooter
+		PdfPage = pagePdf
 
             }
             );

@@ -96,30 +96,30 @@ namespace NorviTec.Lib.Forestry
                         DataListRow row;
                         if (lst.ContainsKey(key, out row, true))
                         {
-                            decimal columnN;
+                            decimal minPocet;
                             // Any value that fails to parse counts as 0.
-                            decimal.TryParse(row.GetValue(1), out columnN);
-                            decimal columnO;
-                            decimal.TryParse(row.GetValue(2), out columnO);
-                            decimal pocetRadku;
-                            decimal.TryParse(pocPrimTJ, out pocetRadku);
+                            decimal.TryParse(row.GetValue(1), out minPocet);
+                            decimal maxPocet;
+                            decimal.TryParse(row.GetValue(2), out maxPocet);
+                            decimal plocha;
+                            decimal.TryParse(pocPrimTJ, out plocha);
                             decimal pocSekun;
                             decimal.TryParse(pocSekunTJ, out pocSekun);
                             // For columns 0.5 and 1.2 with area 3.5, min is Ceiling(1.75) = 2 and
                             // max is Floor(4.2) = 4.
-                            decimal minPocSekun = Math.Ceiling(columnN * pocetRadku);
-                            decimal maxPocSekun = Math.Floor(columnO * pocetRadku);
+                            decimal minPocSekun = Math.Ceiling(minPocet * plocha);
+                            decimal maxPocSekun = Math.Floor(maxPocet * plocha);
 
                             /* min neni nikdy vetsi nez max */
                             if (minPocSekun > maxPocSekun)
                                 minPocSekun = maxPocSekun;
 
                             // When both columns are 0, any count is accepted.
-                            if (!(columnN == 0 && columnO == 0))
+                            if (!(minPocet == 0 && maxPocet == 0))
                             {
                                 if (!(pocSekun >= minPocSekun && pocSekun <= maxPocSekun))
                                 {
-                                    string err = string.Format("Pro plochu {0} ha je minimální počet {1} ks a maximální {2} ks. Opravte počet kusů.", pocetRadku, minPocSekun, maxPocSekun);
+                                    string err = string.Format("Pro plochu {0} ha je minimální počet {1} ks a maximální {2} ks. Opravte počet kusů.", plocha, minPocSekun, maxPocSekun);
                                     return What(pars, "0", err);
                                 }
                             }

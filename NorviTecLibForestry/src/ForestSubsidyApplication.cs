@@ -131,7 +131,7 @@ namespace NorviTec.Lib.Forestry
             // with nothing to look up.
             p3_tabulkaPolozek.Table.Columns.Add(new DataItem() { Size = new Size(237, 0), ControlType = "System.Windows.Forms.TextBox", Name = "p3_identifikaceFP", FriendlyName = "10. identifikace", Validation = "inlist('true')", ListID = "Identifikace", ListValue = "Kod", ListDisplay = "Popis" });
             // The finish date uses slashes, DD/MM/RRRR, unlike the dotted dates on pages 1 and 2
-            // and the MM/RRRR start on line 84.
+            // and the MM/RRRR start (p3_zahajeniPraci).
             p3_tabulkaPolozek.Table.Columns.Add(new DataItem() { Size = new Size(300, 0), ControlType = "System.Windows.Forms.TextBox", Name = "p3_ukonceniPraci", FriendlyName = "11. ukončení prací", Validation = "ismatch(this, '^\\d{1,2}/\\d{1,2}/\\d{4}$')", Hint = "Zadejte den, měsíc a rok - správný tvar DD/MM/RRRR" });
             // The unit count is required only when the Identifikace list entry for the chosen code
             // has a true p3_pocetTJ_primarni column; the pattern allows a comma as the decimal
@@ -156,7 +156,7 @@ namespace NorviTec.Lib.Forestry
 
             // This is a fixed text constant shown on every page 3; it is the same for every
             // application made from this form.
-            form.Items.Add(new DataItem() { PageID = 3, Location = new Point(180, 2340), Size = new Size(3154, 50), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = "White", Name = "formID", ReadOnly = "true", Formula="c(ID žádosti: 78f20fd1-e686-447e-bec6-ca36f0566278)" });
+            form.Items.Add(new DataItem() { PageID = 3, Location = new Point(180, 2340), Size = new Size(3154, 50), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor, Name = "formID", ReadOnly = "true", Formula="c(ID žádosti: 78f20fd1-e686-447e-bec6-ca36f0566278)" });
 
             // These lists feed _typOsoby, the ownership code and the identification column; the
             // Identifikace CSV also supplies the rates and the per-column requirement flags used

@@ -153,7 +153,7 @@ namespace NorviTec.Lib.Forestry {
             // passes.
             df.Items.Add(new DataItem() { Name = "f6", FriendlyName = "6. Kód žadatele", Location = new System.Drawing.Point(143, 445), ControlType = "System.Windows.Forms.TextBox", Size = new System.Drawing.Size(141, 42), FontName = "Arial", FontSize = 20, BackColor = "Yellow", ValidationSoft = "if( eq(s(_typOsoby), c(FO)), and( nnt(this), inlist()), true() )", Hint = "Vyberte kód žadatele", ReadOnly="#PO", PageID = 1, ListID = "KodZadatele", ListValue = "Kod", ListDisplay = "Popis", });
             // The date is checked only for FO. The field is locked when _typOsoby is PO.
-            df.Items.Add(new DataItem() { Name = "f7", FriendlyName = "7. datum narození", Location = new System.Drawing.Point(321, 436), ControlType = "System.Windows.Forms.TextBox", Size = new System.Drawing.Size(176, 53), FontName = "Arial", FontSize = 20, BackColor = "Yellow", Validation = "if( #FO, isdate(this), true )", Hint = "Vyplňte datum narození ve formátu dd.mm.rrrr", ReadOnly="eq( s(_typOsoby), c(PO) )", PageID = 1 });
+            df.Items.Add(new DataItem() { Name = "f7", FriendlyName = "7. datum narození", Location = new System.Drawing.Point(321, cfgPage1Row2[0]), ControlType = "System.Windows.Forms.TextBox", Size = new System.Drawing.Size(176, cfgPage1Row2[1]), FontName = "Arial", FontSize = 20, BackColor = "Yellow", Validation = "if( #FO, isdate(this), true )", Hint = "Vyplňte datum narození ve formátu dd.mm.rrrr", ReadOnly="eq( s(_typOsoby), c(PO) )", PageID = 1 });
             // An empty value passes. Otherwise it needs six digits, a slash and three or four
             // digits, so "123456/7890" passes and "1234567890" fails. The C# "\\d" becomes the
             // regex \d.

@@ -21,7 +21,7 @@ namespace NorviTec.Lib.Forestry
       // Field layout uses page-image pixel coordinates. Each box is moved in by cfgMargin and
       // shrunk by twice that, so 246, 931 at 631 by 105 becomes 251, 936 at 621 by 95. Changing
       // cfgMargin shifts every box uniformly.
-      DataForm df = DataForm.DataFormFromType(this.GetType()); ;
+      DataForm df = DataForm.DataFormFromType(this.GetType());
       df.DisplayName = "Formulář - (I) Platnost od 1. 1. 2019 včetně (tj. od účinnosti vyhlášky č. 298/2018 Sb.)";
       df.DisplayDescription = "ŽÁDOST O POSKYTNUTÍ FINANČNÍHO PŘÍSPĚVKU NA EKOLOGICKÉ A KPŘÍRODĚ ŠETRNÉ TECHNOLOGIE PŘI HOSPODAŘENÍ V LESE";
       df.StartZoom = 40;
@@ -103,7 +103,7 @@ namespace NorviTec.Lib.Forestry
       df.Items.Add(new DataItem() { PageID = 1, Location = new Point(1126 + cfgMargin, 2243 + cfgMargin), Size = new Size(1115 - cfgMargin * 2, 106 - cfgMargin * 2), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor, Name = "p1_PO_email", FriendlyName = "29. e-mail", MultiLine = true, Validation = "if( #PO, or(nnt(f(p1_PO_telefon)), nnt(f(p1_PO_email))), true)", ReadOnly = "#FO", MaxLength = 50 });
 
       // The KO block has no ReadOnly or required rules. It is open to both applicant types, and
-      // only its PSČ is checked, at line 96.
+      // only its PSČ (p1_KO_psc) is checked.
       df.Items.Add(new DataItem() { PageID = 1, Location = new Point(246 + cfgMargin, 2464 + cfgMargin), Size = new Size(1995 - cfgMargin * 2, 105 - cfgMargin * 2), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor, Name = "p1_KO_nazevPravnickeOsoby", FriendlyName = "30. název právnické osoby nebo její organizační složky", MultiLine = true, MaxLength = 130 });
 
       df.Items.Add(new DataItem() { PageID = 1, Location = new Point(246 + cfgMargin, 2628 + cfgMargin), Size = new Size(167 - cfgMargin * 2, 105 - cfgMargin * 2), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor, Name = "p1_KO_titulPred", FriendlyName = "31. titul", MultiLine = true, MaxLength = 5 });
@@ -227,7 +227,7 @@ namespace NorviTec.Lib.Forestry
       df.Items.Add(new DataItem() { PageID = 3, Location = new Point(1034 + cfgMargin, 2218 + cfgMargin), Size = new Size(755 - cfgMargin * 2, 96 - cfgMargin * 2), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize = cfgFontSize, BackColor = cfgColor, Name = "p3_OLH_potvzeniKontakt", FriendlyName = "23. OHL kontakt", MultiLine = true, SectionName = "p3_footer" });
 
       // formular id
-      df.Items.Add(new DataItem() { PageID = 3, Location = new Point(180, 2340), Size = new Size(3154, 50), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize=cfgFontSize, BackColor = "White", Name = "formID", ReadOnly = "true", Formula="c(ID žádosti: 78f20fd1-e686-447e-bec6-ca36f0566278)"});
+      df.Items.Add(new DataItem() { PageID = 3, Location = new Point(180, 2340), Size = new Size(3154, 50), ControlType = "System.Windows.Forms.TextBox", FontName = cfgFont, FontSize=cfgFontSize, BackColor = cfgColor, Name = "formID", ReadOnly = "true", Formula="c(ID žádosti: 78f20fd1-e686-447e-bec6-ca36f0566278)"});
 
       AddLists(df);
 
