@@ -1319,7 +1319,7 @@ namespace NorviTec
                                             DataRow r = tp.Rows[tableCurrentRow];
 
                                             Point locy = new Point(loc.X, loc.Y + sectY);
-                                            Size szy = new Size(0, 20);
+                                            Size cellSize = new Size(0, 20);
 
                                             int rowHeight = 0;
 
@@ -1386,18 +1386,18 @@ namespace NorviTec
 
                                             locy.X = loc.X;
 
-                                            szy.Height = rowHeight;
+                                            cellSize.Height = rowHeight;
                                             foreach (DataItem cl in tp.ColumnItems)
                                             {
-                                                szy.Width = cl.Size.Width;
-                                                RectangleF r2 = new RectangleF(Pt(mult, locy), Sz(mult, szy));
+                                                cellSize.Width = cl.Size.Width;
+                                                RectangleF r2 = new RectangleF(Pt(mult, locy), Sz(mult, cellSize));
 
                                                 grc.DrawRectangle(pen, Xr(r2));
                                                 locy.X = locy.X + cl.Size.Width;
                                             }
 
                                             tableCurrentRow++;
-                                            sectY += szy.Height;
+                                            sectY += cellSize.Height;
                                             // MaxHeight caps the table height per PDF page in
                                             // image pixels. Once it is reached, the remaining rows
                                             // continue on a new page, which resumes at
